@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using V3;
 using TWS_Constants;
 using TWS_Context;
 using TWS_Database;
@@ -9,6 +8,8 @@ using TWS_Stats;
 
 namespace TWS_V3WebSvc
 {
+    using V3;
+
     /// <summary>
     /// Renvoi d'objets à partir de leurs noms, pour l'interface d'administration
     /// </summary>

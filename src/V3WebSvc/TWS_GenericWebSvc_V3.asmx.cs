@@ -10,7 +10,6 @@ using System.Web.Services;
 using TWS_Factory;
 using TWS_Logger;
 using TWS_Database;
-using TWS_Interfaces;
 using Protocol = TWS_Constants.EProtocol;
 
 namespace TWS_V3WebSvc

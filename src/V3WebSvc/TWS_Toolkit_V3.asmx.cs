@@ -6,7 +6,6 @@ using System.ServiceModel;
 using TWS_Factory;
 using TWS_Logger;
 using TWS_Database;
-using TWS_Interfaces;
 using TWS_Constants;
 using Protocol = TWS_Constants.EProtocol;
 

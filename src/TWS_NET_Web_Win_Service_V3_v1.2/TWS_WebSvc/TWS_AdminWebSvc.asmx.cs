@@ -7,7 +7,6 @@ using TWS_Database;
 using TWS_Constants;
 using TWS_Context;
 using TWS_Logger;
-using V3 = TWS_Classes_WebSvc;
 using TWS_AdminWebSvc_V4;
 using System.ServiceModel;
 using TWS_Factory;
@@ -699,7 +698,7 @@ namespace TWS_V3WebSvc
 				List<V3.CDevice> devicesList = new List<V3.CDevice>();
 				for (int i = 0; i < deviceCount; i++)
 				{
-					V3.CDevice device = CTools.CopyObject<V3.CDevice, V3.CDevice>(firstDevice);
+					V3.CDevice device = CUtilsRulesV3toV4.CopyObject<V3.CDevice, V3.CDevice>(firstDevice);
 					device.Guid = System.Guid.NewGuid().ToString().ToLower();
 					device.Number = (int.Parse(firstDevice.Number) + i).ToString();
 					devicesList.Add(device);

@@ -6,7 +6,6 @@ using TWS_Database;
 using TWS_Logger;
 using TWS_Stats;
 using TWS_Constants;
-using TWS_Interfaces;
 using TWS_Context;
 using TWS_Factory;
 

@@ -10,7 +10,6 @@ using TWS_Logger;
 using TWS_Stats;
 using TWS_Constants;
 using TWS_Context;
-using TWS_Interfaces;
 using TWS_Factory;
 using System.ServiceModel;
 

@@ -1,0 +1,253 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using TWS_Constants;
+using TWS_Context;
+using TWS_Database;
+
+namespace TWS_V3WebSvc
+{
+    /// <summary>
+    /// Conversions between the V3 classes (namespace V3) and the V4 classes (namespace TWS_Database):
+    /// same-named properties are copied, nested classes, arrays and lists are converted element by element,
+    /// and a V3 object reference (Domain, CompaniesList...) becomes the V4 ...Guid / ...Guids property and back.
+    /// </summary>
+    public class CDataConverter
+    {
+        #region Public methods
+
+        public T FromV4ToV3<T>(object v4)
+        {
+            return (T)Convert(v4, typeof(T), false);
+        }
+
+        public T[] FromV4ToV3<T>(object[] v4)
+        {
+            return (T[])Convert(v4, typeof(T[]), false);
+        }
+
+        public T FromV3ToV4<T>(object v3)
+        {
+            return FromV3ToV4<T>(v3, false);
+        }
+
+        public T FromV3ToV4<T>(object v3, bool isM7450)
+        {
+            return (T)Convert(v3, typeof(T), isM7450);
+        }
+
+        public T[] FromV3ToV4<T>(object[] v3)
+        {
+            return (T[])Convert(v3, typeof(T[]), false);
+        }
+
+        /// <summary>
+        /// The authorizations given to each someone on something
+        /// </summary>
+        public CAuthorization[] FromAuthorizationsV3ToV4(string[] guidsWho, EGuidType guidWhoType, string guidWhat, EGuidType guidWhatType)
+        {
+            return guidsWho.Select(guidWho => new CAuthorization
+            {
+                GuidWho = guidWho,
+                GuidWhoType = guidWhoType,
+                GuidWhat = guidWhat,
+                GuidWhatType = guidWhatType
+            }).ToArray();
+        }
+
+        #endregion
+
+        #region Generic conversion
+
+        private object Convert(object source, Type targetType, bool isM7450)
+        {
+            if (source == null)
+            {
+                return targetType.IsValueType ? Activator.CreateInstance(targetType) : null;
+            }
+            var sourceType = source.GetType();
+            if (targetType.IsEnum)
+            {
+                return Enum.ToObject(targetType, System.Convert.ToInt32(source));
+            }
+            if (IsSimple(targetType) || IsSimple(sourceType))
+            {
+                return targetType.IsInstanceOfType(source) ? source : System.Convert.ChangeType(source, targetType);
+            }
+            var elementType = GetElementType(targetType);
+            if (elementType != null && source is IEnumerable)
+            {
+                return ConvertList((IEnumerable)source, targetType, elementType, isM7450);
+            }
+            var target = Activator.CreateInstance(targetType);
+            CopyProperties(source, target, isM7450);
+            return target;
+        }
+
+        private object ConvertList(IEnumerable source, Type targetType, Type elementType, bool isM7450)
+        {
+            var list = (IList)Activator.CreateInstance(targetType.IsArray || targetType.IsInterface ? typeof(List<>).MakeGenericType(elementType) : targetType);
+            foreach (var item in source)
+            {
+                list.Add(Convert(item, elementType, isM7450));
+            }
+            if (targetType.IsArray)
+            {
+                var array = Array.CreateInstance(elementType, list.Count);
+                list.CopyTo(array, 0);
+                return array;
+            }
+            return list;
+        }
+
+        private void CopyProperties(object source, object target, bool isM7450)
+        {
+            var sourceType = source.GetType();
+            var targetType = target.GetType();
+            foreach (var property in targetType.GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (property.GetSetMethod() == null || property.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
+                // the array twin of an IList property (V3 DevicesList / Devices) is carried by the IList
+                if (property.Name.EndsWith("List") && targetType.GetProperty(property.Name.Substring(0, property.Name.Length - 4)) != null)
+                {
+                    continue;
+                }
+                object value;
+                if (TryGetValue(source, sourceType, property, isM7450, out value))
+                {
+                    property.SetValue(target, value, null);
+                }
+            }
+        }
+
+        private bool TryGetValue(object source, Type sourceType, PropertyInfo property, bool isM7450, out object value)
+        {
+            value = null;
+            var name = property.Name;
+            var same = Readable(sourceType, name);
+            if (same != null)
+            {
+                value = Convert(same.GetValue(source, null), property.PropertyType, isM7450);
+                return true;
+            }
+            // V3 -> V4: an object reference becomes its guid (Domain -> DomainGuid)
+            if (name.EndsWith("Guid") && property.PropertyType == typeof(string))
+            {
+                var reference = Readable(sourceType, name.Substring(0, name.Length - 4));
+                if (reference != null && !IsSimple(reference.PropertyType))
+                {
+                    value = GuidOf(reference.GetValue(source, null));
+                    return true;
+                }
+            }
+            // V3 -> V4: a list of objects becomes the list of their guids (Companies -> CompaniesGuids)
+            if (name.EndsWith("Guids"))
+            {
+                var references = Readable(sourceType, name.Substring(0, name.Length - 5));
+                if (references != null && GetElementType(references.PropertyType) != null)
+                {
+                    var objects = references.GetValue(source, null) as IEnumerable;
+                    value = objects == null ? null : Convert(objects.Cast<object>().Select(GuidOf).ToList(), property.PropertyType, isM7450);
+                    return true;
+                }
+            }
+            // V4 -> V3: a guid becomes the object it names (DomainGuid -> Domain)
+            var guidProperty = Readable(sourceType, name + "Guid");
+            if (guidProperty != null && guidProperty.PropertyType == typeof(string) && !IsSimple(property.PropertyType))
+            {
+                value = Load((string)guidProperty.GetValue(source, null), property.PropertyType, isM7450);
+                return true;
+            }
+            // V4 -> V3: a list of guids becomes the list of the objects they name (CompaniesGuids -> Companies)
+            var guidsProperty = Readable(sourceType, name + "Guids");
+            var elementType = GetElementType(property.PropertyType);
+            if (guidsProperty != null && elementType != null)
+            {
+                var guids = guidsProperty.GetValue(source, null) as IEnumerable;
+                value = guids == null ? null : ConvertList(guids.Cast<string>().Select(g => Load(g, elementType, isM7450)).ToList(), property.PropertyType, elementType, isM7450);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The V3 object of a guid, converted from the V4 object of the same class name that the database holds
+        /// </summary>
+        private object Load(string guid, Type v3Type, bool isM7450)
+        {
+            if (string.IsNullOrWhiteSpace(guid))
+            {
+                return null;
+            }
+            var v4Type = typeof(CResult).Assembly.GetType("TWS_Database." + v3Type.Name);
+            object v4 = null;
+            if (v4Type != null && CContext.Database != null)
+            {
+                var all = (IEnumerable)typeof(CDatabase).GetMethod("Queryable").MakeGenericMethod(v4Type).Invoke(CContext.Database, null);
+                v4 = all.Cast<object>().FirstOrDefault(o => GuidOf(o) == guid);
+            }
+            if (v4 != null)
+            {
+                return Convert(v4, v3Type, isM7450);
+            }
+            var v3 = Activator.CreateInstance(v3Type);
+            var guidOfV3 = v3Type.GetProperty("Guid");
+            if (guidOfV3 != null)
+            {
+                guidOfV3.SetValue(v3, guid, null);
+            }
+            return v3;
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private static PropertyInfo Readable(Type type, string name)
+        {
+            var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
+            return property != null && property.GetGetMethod() != null && property.GetIndexParameters().Length == 0 ? property : null;
+        }
+
+        private static string GuidOf(object obj)
+        {
+            if (obj == null)
+            {
+                return null;
+            }
+            var guid = Readable(obj.GetType(), "Guid");
+            return guid == null ? null : guid.GetValue(obj, null) as string;
+        }
+
+        private static bool IsSimple(Type type)
+        {
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal) || type == typeof(object);
+        }
+
+        /// <summary>
+        /// Element type of an array or a list type, null for any other type
+        /// </summary>
+        private static Type GetElementType(Type type)
+        {
+            if (type.IsArray)
+            {
+                return type.GetElementType();
+            }
+            if (type == typeof(string))
+            {
+                return null;
+            }
+            var list = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IList<>)
+                ? type
+                : type.GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>));
+            return list == null ? null : list.GetGenericArguments()[0];
+        }
+
+        #endregion
+    }
+}
