@@ -1,3 +1,7 @@
+using System;
+using System.Configuration;
+using System.IO;
+
 namespace TWS_Context
 {
     /// <summary>
@@ -9,7 +13,6 @@ namespace TWS_Context
 
         private static CDatabase _database;
         private static CControllers _controllers;
-        private static string _configPath;
 
         #endregion
 
@@ -25,9 +28,12 @@ namespace TWS_Context
             get { return _controllers; }
         }
 
+        /// <summary>
+        /// The configuration folder that the setting ConfigPath names, relative to the program's folder
+        /// </summary>
         public static string ConfigPath
         {
-            get { return _configPath; }
+            get { return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["ConfigPath"] ?? "Config")); }
         }
 
         #endregion
@@ -37,9 +43,8 @@ namespace TWS_Context
         /// <summary>
         /// Connects the context to the database of the connection string
         /// </summary>
-        public static void Init(string connectionString, string configPath)
+        public static void Init(string connectionString)
         {
-            _configPath = configPath;
             _controllers = new CControllers();
             _database = new CDatabase(connectionString);
         }

@@ -1,6 +1,4 @@
-using System;
 using System.Configuration;
-using System.IO;
 using TWS_Context;
 
 namespace TWS_Factory
@@ -26,12 +24,7 @@ namespace TWS_Factory
                 {
                     return;
                 }
-                var configPath = ConfigurationManager.AppSettings["ConfigPath"] ?? "Config";
-                if (!Path.IsPathRooted(configPath))
-                {
-                    configPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configPath);
-                }
-                CContext.Init(ConfigurationManager.ConnectionStrings["TWS"].ConnectionString, Path.GetFullPath(configPath));
+                CContext.Init(ConfigurationManager.ConnectionStrings["TWS"].ConnectionString);
             }
         }
 

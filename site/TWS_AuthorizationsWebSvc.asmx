@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="TWS_V3WebSvc.TWS_AuthorizationsWebSvc" %>

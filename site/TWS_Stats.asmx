@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="TWS_StatsWebSvc.TWS_Stats" %>

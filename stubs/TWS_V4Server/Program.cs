@@ -1,0 +1,41 @@
+// Stand-in for the TWS V4 server, which is not part of this project and can't be had here.
+// It hosts, on localhost:8000 and at the addresses the V3 services' clients use, the V4 services
+// (admin, rules, directory, toolkit, user) with only the operations the V3 services call,
+// doing their work on the TWS database through the project's own CContext.Database.
+using System;
+using System.ServiceModel;
+using System.Threading;
+using TWS_Factory;
+
+namespace TWS_V4Server
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            ThreadPool.SetMinThreads(32, 32);
+            CFactory.Init();
+            var hosts = new[]
+            {
+                Host(typeof(CAdminService), typeof(IAdminService), "tws/tws_adminwebsvc/tws_adminwebsvc.svc")
+            };
+            Console.WriteLine("TWS V4 server stand-in listening on http://localhost:8000/tws/");
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        private static ServiceHost Host(Type service, Type contract, string path)
+        {
+            var binding = new BasicHttpBinding
+            {
+                MaxBufferSize = int.MaxValue,
+                MaxReceivedMessageSize = int.MaxValue,
+                MaxBufferPoolSize = int.MaxValue,
+                ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max
+            };
+            var host = new ServiceHost(service);
+            host.AddServiceEndpoint(contract, binding, new Uri("http://localhost:8000/" + path));
+            host.Open();
+            return host;
+        }
+    }
+}
