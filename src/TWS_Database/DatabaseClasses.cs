@@ -740,6 +740,10 @@ namespace TWS_Database
 
         private string _guid;
         private string _domainGuid;
+        private int _internalLength;
+        private string _localCountryPrefix;
+        private string _externalPrefix;
+        private string _internationalPrefix;
         private List<CDialingPlanRule> _dialingPlanRules;
 
         #endregion
@@ -756,6 +760,30 @@ namespace TWS_Database
         {
             get { return _domainGuid; }
             set { _domainGuid = value; }
+        }
+
+        public int InternalLength
+        {
+            get { return _internalLength; }
+            set { _internalLength = value; }
+        }
+
+        public string LocalCountryPrefix
+        {
+            get { return _localCountryPrefix; }
+            set { _localCountryPrefix = value; }
+        }
+
+        public string ExternalPrefix
+        {
+            get { return _externalPrefix; }
+            set { _externalPrefix = value; }
+        }
+
+        public string InternationalPrefix
+        {
+            get { return _internationalPrefix; }
+            set { _internationalPrefix = value; }
         }
 
         public List<CDialingPlanRule> DialingPlanRules

@@ -7,3 +7,10 @@ CREATE TABLE IF NOT EXISTS tws_objects (
     data TEXT NOT NULL,
     PRIMARY KEY (type, guid)
 );
+
+-- The first super user of the admin service (username admin, password admin), while there is no admin user:
+-- sign in with it, create the other admin users, then change its password.
+INSERT INTO tws_objects (type, guid, data)
+SELECT 'CAdminUser', '00000000-0000-0000-0000-000000000001',
+       '<CAdminUser xmlns="http://schemas.datacontract.org/2004/07/TWS_Database"><Guid>00000000-0000-0000-0000-000000000001</Guid><IsSuperUser>true</IsSuperUser><Password>admin</Password><Username>admin</Username></CAdminUser>'
+WHERE NOT EXISTS (SELECT 1 FROM tws_objects WHERE type = 'CAdminUser');

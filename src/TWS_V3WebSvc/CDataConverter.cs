@@ -83,6 +83,7 @@ namespace TWS_V3WebSvc
             }
             var target = Activator.CreateInstance(targetType);
             CopyProperties(source, target, isM7450);
+            Complete(source, target);
             return target;
         }
 
@@ -130,7 +131,7 @@ namespace TWS_V3WebSvc
             value = null;
             var name = property.Name;
             var same = Readable(sourceType, name);
-            if (same != null)
+            if (same != null && IsSimple(same.PropertyType) == IsSimple(property.PropertyType))
             {
                 value = Convert(same.GetValue(source, null), property.PropertyType, isM7450);
                 return true;
@@ -202,6 +203,34 @@ namespace TWS_V3WebSvc
                 guidOfV3.SetValue(v3, guid, null);
             }
             return v3;
+        }
+
+        #endregion
+
+        #region Explicit conversions, where the V3 and V4 shapes differ
+
+        /// <summary>
+        /// Completes the generic copy of the pairs whose shapes differ.
+        /// isM7450 (the m7450 admin account sent the V3 object) changes no V4 field: the conversion is the same.
+        /// </summary>
+        private void Complete(object source, object target)
+        {
+            if (source is V3.CUser && target is CContact)
+            {
+                var user = (V3.CUser)source;
+                var contact = (CContact)target;
+                contact.Phones = new List<CContactInfo>();
+                if (!string.IsNullOrWhiteSpace(user.GsmPhone))
+                {
+                    contact.Phones.Add(new CContactInfo { Type = EContactInfoType.EMAIL_PHONE, Key = EContactInfoKey.mobile, Value = user.GsmPhone });
+                }
+            }
+            else if (source is CContact && target is V3.CUser)
+            {
+                var contact = (CContact)source;
+                ((V3.CUser)target).GsmPhone = contact.Phones == null ? null
+                    : contact.Phones.Where(p => p.Key != null && p.Key.StartsWith(EContactInfoKey.mobile)).Select(p => p.Value).FirstOrDefault();
+            }
         }
 
         #endregion
