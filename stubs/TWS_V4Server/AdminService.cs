@@ -44,6 +44,8 @@ namespace TWS_V4Server
         [OperationContract] int TWS_RemoveUsersFromGroup(string[] guidsUsers, string guidGroup);
         [OperationContract] CDevice[] TWS_GetDevicesByDomain(string guidDomain);
         [OperationContract] CResult<CDevice> TWS_SaveDevice(CDevice device);
+
+        [OperationContract] CDialingPlan TWS_GetDialingPlanByDomain(string guidDomain);
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
@@ -200,10 +202,12 @@ namespace TWS_V4Server
         }
 
         /// <summary>
-        /// Saves the user and its devices, which take the user's domain when they have none
+        /// Saves the user and its devices, which take the user's domain when they have none;
+        /// a user saved without groups keeps those it had
         /// </summary>
         public CContact TWS_SaveUser(CContact user)
         {
+            user.GroupsGuids = user.GroupsGuids ?? Users().Where(u => u.Guid == user.Guid).Select(u => u.GroupsGuids).FirstOrDefault();
             foreach (var device in user.Devices ?? new List<CDevice>())
             {
                 device.DomainGuid = device.DomainGuid ?? user.DomainGuid;
@@ -298,6 +302,15 @@ namespace TWS_V4Server
                 Save(user);
             }
             return new CResult<CDevice>(device);
+        }
+
+        #endregion
+
+        #region Dialing plans
+
+        public CDialingPlan TWS_GetDialingPlanByDomain(string guidDomain)
+        {
+            return ByDomain<CDialingPlan>(guidDomain).FirstOrDefault();
         }
 
         #endregion
