@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using TWS_Constants;
 using TWS_Database;
 
@@ -29,9 +30,34 @@ namespace TWS_Context
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// A new directory of that server type with its default settings: the server's usual port, and for the
+        /// LDAP servers the usual attributes of the contacts' fields
+        /// </summary>
         public CDirectory GetDiretoryTemplate(EDirectoryServerType serverType)
         {
-            throw new NotImplementedException();
+            var ports = new Dictionary<EDirectoryServerType, int>
+            {
+                { EDirectoryServerType.DirectoryServerType_LDAP, 389 },
+                { EDirectoryServerType.DirectoryServerType_LDAP_ActiveDirectory, 389 },
+                { EDirectoryServerType.DirectoryServerType_SQLServer, 1433 },
+                { EDirectoryServerType.DirectoryServerType_Exchange_2010, 443 },
+                { EDirectoryServerType.DirectoryServerType_GoogleApps, 443 },
+                { EDirectoryServerType.DirectoryServerType_Zimbra, 443 },
+                { EDirectoryServerType.DirectoryServerType_CardDav, 443 }
+            };
+            var template = new CDirectory { ServerType = serverType, Type = EDirectoryType.DirectoryType_Public, FieldsMapping = new List<CMiniParameter>() };
+            int port;
+            template.Port = ports.TryGetValue(serverType, out port) ? port : 0;
+            if (port == 389)
+            {
+                template.FieldsMapping.Add(new CMiniParameter { Name = "ContactLastName", Value = "sn" });
+                template.FieldsMapping.Add(new CMiniParameter { Name = "ContactFirstName", Value = "givenname" });
+                template.FieldsMapping.Add(new CMiniParameter { Name = "ProfessionalPhone", Value = "telephonenumber" });
+                template.FieldsMapping.Add(new CMiniParameter { Name = "GsmPhone", Value = "mobile" });
+                template.FieldsMapping.Add(new CMiniParameter { Name = "Mail1", Value = "mail" });
+            }
+            return template;
         }
     }
 }

@@ -167,7 +167,7 @@ namespace TWS_Database
         private string _domainGuid;
         private string _applicationGuid;
         private ECodec _codec;
-        private List<string> _devicesGuids;
+        private List<CDevice> _devices;
 
         #endregion
 
@@ -197,10 +197,10 @@ namespace TWS_Database
             set { _codec = value; }
         }
 
-        public List<string> DevicesGuids
+        public List<CDevice> Devices
         {
-            get { return _devicesGuids; }
-            set { _devicesGuids = value; }
+            get { return _devices; }
+            set { _devices = value; }
         }
 
         #endregion
@@ -213,7 +213,7 @@ namespace TWS_Database
         private string _guid;
         private string _name;
         private string _domainGuid;
-        private List<string> _devicesGuids;
+        private List<CDevice> _devices;
         private List<CCallbackGroupRule> _rules;
 
         #endregion
@@ -238,10 +238,10 @@ namespace TWS_Database
             set { _domainGuid = value; }
         }
 
-        public List<string> DevicesGuids
+        public List<CDevice> Devices
         {
-            get { return _devicesGuids; }
-            set { _devicesGuids = value; }
+            get { return _devices; }
+            set { _devices = value; }
         }
 
         public List<CCallbackGroupRule> Rules
@@ -837,6 +837,13 @@ namespace TWS_Database
         private string _domainGuid;
         private EDirectoryServerType _serverType;
         private EDirectoryType _type;
+        private string _connectionString;
+        private string _host;
+        private int _port;
+        private bool _isAllContacts;
+        private bool _isUserImport;
+        private List<CMiniParameter> _fieldsMapping;
+        private List<CMiniParameter> _importUsersOptions;
 
         #endregion
 
@@ -872,6 +879,48 @@ namespace TWS_Database
             set { _type = value; }
         }
 
+        public string ConnectionString
+        {
+            get { return _connectionString; }
+            set { _connectionString = value; }
+        }
+
+        public string Host
+        {
+            get { return _host; }
+            set { _host = value; }
+        }
+
+        public int Port
+        {
+            get { return _port; }
+            set { _port = value; }
+        }
+
+        public bool IsAllContacts
+        {
+            get { return _isAllContacts; }
+            set { _isAllContacts = value; }
+        }
+
+        public bool IsUserImport
+        {
+            get { return _isUserImport; }
+            set { _isUserImport = value; }
+        }
+
+        public List<CMiniParameter> FieldsMapping
+        {
+            get { return _fieldsMapping; }
+            set { _fieldsMapping = value; }
+        }
+
+        public List<CMiniParameter> ImportUsersOptions
+        {
+            get { return _importUsersOptions; }
+            set { _importUsersOptions = value; }
+        }
+
         #endregion
     }
 
@@ -899,6 +948,7 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
         private string _ip;
 
@@ -910,6 +960,12 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public string DomainGuid
@@ -932,6 +988,7 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
         private string _ip;
 
@@ -943,6 +1000,12 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public string DomainGuid
@@ -1066,7 +1129,7 @@ namespace TWS_Database
         private string _guid;
         private string _name;
         private string _domainGuid;
-        private List<string> _devicesGuids;
+        private List<CDevice> _devices;
 
         #endregion
 
@@ -1090,10 +1153,10 @@ namespace TWS_Database
             set { _domainGuid = value; }
         }
 
-        public List<string> DevicesGuids
+        public List<CDevice> Devices
         {
-            get { return _devicesGuids; }
-            set { _devicesGuids = value; }
+            get { return _devices; }
+            set { _devices = value; }
         }
 
         #endregion
@@ -1151,6 +1214,7 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
 
         #endregion
@@ -1161,6 +1225,12 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public string DomainGuid
@@ -1443,6 +1513,7 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
 
         #endregion
@@ -1453,6 +1524,12 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public string DomainGuid
@@ -1563,6 +1640,7 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
         private string _applicationGuid;
 
@@ -1574,6 +1652,12 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public string DomainGuid
@@ -1622,6 +1706,7 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
         private int _port;
 
@@ -1633,6 +1718,12 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public string DomainGuid
@@ -1777,6 +1868,7 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
 
         #endregion
@@ -1787,6 +1879,12 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public string DomainGuid

@@ -231,6 +231,52 @@ namespace TWS_V3WebSvc
                 ((V3.CUser)target).GsmPhone = contact.Phones == null ? null
                     : contact.Phones.Where(p => p.Key != null && p.Key.StartsWith(EContactInfoKey.mobile)).Select(p => p.Value).FirstOrDefault();
             }
+            else if (target is CDirectory)
+            {
+                // a V3 directory connector, import users parameter or directory
+                var directory = (CDirectory)target;
+                directory.ServerType = (EDirectoryServerType)(ValueOf(source, "DirectoryServerType") ?? directory.ServerType);
+                directory.Type = (EDirectoryType)(ValueOf(source, "DirectoryType") ?? directory.Type);
+                directory.IsUserImport = source is V3.CImportUsersParameter;
+                var fields = ValueOf(source, "ContactField");
+                if (fields != null)
+                {
+                    directory.FieldsMapping = fields.GetType().GetProperties()
+                        .Where(f => f.PropertyType == typeof(string) && !string.IsNullOrEmpty((string)f.GetValue(fields, null)))
+                        .Select(f => new CMiniParameter { Name = f.Name, Value = (string)f.GetValue(fields, null) })
+                        .ToList();
+                }
+            }
+            else if (source is CDirectory)
+            {
+                var directory = (CDirectory)source;
+                SetValue(target, "DirectoryServerType", directory.ServerType);
+                SetValue(target, "DirectoryType", directory.Type);
+                if (directory.FieldsMapping != null && target.GetType().GetProperty("ContactField") != null)
+                {
+                    var fields = new V3.CContactsField();
+                    foreach (var field in directory.FieldsMapping)
+                    {
+                        SetValue(fields, field.Name, field.Value);
+                    }
+                    SetValue(target, "ContactField", fields);
+                }
+            }
+        }
+
+        private static object ValueOf(object obj, string name)
+        {
+            var property = Readable(obj.GetType(), name);
+            return property == null ? null : property.GetValue(obj, null);
+        }
+
+        private static void SetValue(object obj, string name, object value)
+        {
+            var property = obj.GetType().GetProperty(name);
+            if (property != null && property.GetSetMethod() != null)
+            {
+                property.SetValue(obj, value, null);
+            }
         }
 
         #endregion

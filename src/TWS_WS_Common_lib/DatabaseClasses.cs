@@ -1028,6 +1028,7 @@ namespace V3
     public class CDirectoryServerA5000 : CDatabaseEmbedded
     {
         private String _guid;
+        private String _name;
         private CDomain _domain;
         private String _ip;
 
@@ -1035,6 +1036,12 @@ namespace V3
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public String Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public CDomain Domain
@@ -1053,6 +1060,7 @@ namespace V3
     public class CDirectoryServerIntelligate : CDatabaseEmbedded
     {
         private String _guid;
+        private String _name;
         private CDomain _domain;
         private String _ip;
 
@@ -1060,6 +1068,12 @@ namespace V3
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public String Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public CDomain Domain
@@ -1173,6 +1187,8 @@ namespace V3
         private String _guid;
         private String _name;
         private CDomain _domain;
+        private EDirectoryServerType _directoryServerType;
+        private String _connectionString;
         private CImportUsersOptions[] _importUsersOptions;
 
         public String Guid
@@ -1191,6 +1207,18 @@ namespace V3
         {
             get { return _domain; }
             set { _domain = value; }
+        }
+
+        public EDirectoryServerType DirectoryServerType
+        {
+            get { return _directoryServerType; }
+            set { _directoryServerType = value; }
+        }
+
+        public String ConnectionString
+        {
+            get { return _connectionString; }
+            set { _connectionString = value; }
         }
 
         public CImportUsersOptions[] ImportUsersOptions
@@ -1235,12 +1263,19 @@ namespace V3
     public class CMailServer : CDatabaseEmbedded
     {
         private String _guid;
+        private String _name;
         private CDomain _domain;
 
         public String Guid
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public String Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public CDomain Domain
@@ -1639,12 +1674,19 @@ namespace V3
     public class CPbxLinkTelenor : CDatabaseEmbedded
     {
         private String _guid;
+        private String _name;
         private CDomain _domain;
 
         public String Guid
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public String Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public CDomain Domain
@@ -1848,12 +1890,19 @@ namespace V3
     public class CRccConnection : CDatabaseEmbedded
     {
         private String _guid;
+        private String _name;
         private CDomain _domain;
 
         public String Guid
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public String Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public CDomain Domain
@@ -1866,6 +1915,7 @@ namespace V3
     public class CScript : CDatabaseEmbedded
     {
         private String _guid;
+        private String _name;
         private CDomain _domain;
         private CApplication _application;
 
@@ -1873,6 +1923,12 @@ namespace V3
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public String Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public CDomain Domain
@@ -1891,6 +1947,7 @@ namespace V3
     public class CSmsProvider : CDatabaseEmbedded
     {
         private String _guid;
+        private String _name;
         private CDomain _domain;
         private Int32 _port;
 
@@ -1898,6 +1955,12 @@ namespace V3
         {
             get { return _guid; }
             set { _guid = value; }
+        }
+
+        public String Name
+        {
+            get { return _name; }
+            set { _name = value; }
         }
 
         public CDomain Domain

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
+using TWS_Constants;
 using TWS_Context;
 using TWS_Database;
 
@@ -46,6 +47,53 @@ namespace TWS_V4Server
         [OperationContract] CResult<CDevice> TWS_SaveDevice(CDevice device);
 
         [OperationContract] CDialingPlan TWS_GetDialingPlanByDomain(string guidDomain);
+
+        [OperationContract] CPbxLink[] TWS_GetPbxLinksByProtocol(string guidDomain, EProtocol protocol);
+        [OperationContract] CPbxLink TWS_SavePbxLink(CPbxLink pbxLink);
+        [OperationContract] int TWS_DeletePbxLinks(string[] guidsPbxLinks);
+        [OperationContract] CTelenorLink[] TWS_GetTelenorLinksByDomain(string guidDomain);
+        [OperationContract] CTelenorLink TWS_SaveTelenorLink(CTelenorLink telenorLink);
+        [OperationContract] int TWS_DeleteTelenorLinks(string[] guidsTelenorLinks);
+        [OperationContract] CDirectoryServerA5000[] TWS_GetDirectoryServersA5000ByDomain(string guidDomain);
+        [OperationContract] CDirectoryServerA5000 TWS_SaveDirectoryServerA5000(CDirectoryServerA5000 directoryServerA5000);
+        [OperationContract] int TWS_DeleteDirectoryServersA5000(string[] guidsDirectoryServersA5000);
+        [OperationContract] CDirectoryServerIntelligate[] TWS_GetDirectoryServersIntelligateByDomain(string guidDomain);
+        [OperationContract] CDirectoryServerIntelligate TWS_SaveDirectoryServerIntelligate(CDirectoryServerIntelligate directoryServerIntelligate);
+        [OperationContract] int TWS_DeleteDirectoryServersIntelligate(string[] guidsDirectoryServersIntelligate);
+        [OperationContract] CRccConnection[] TWS_GetRccConnectionsByDomain(string guidDomain);
+        [OperationContract] CRccConnection TWS_SaveRccConnection(CRccConnection rccConnection);
+        [OperationContract] int TWS_DeleteRccConnections(string[] guidsRccConnections);
+        [OperationContract] CIntercomGroup[] TWS_GetIntercomGroupsByDomain(string guidDomain);
+        [OperationContract] CIntercomGroup TWS_SaveIntercomGroup(CIntercomGroup intercomGroup);
+        [OperationContract] int TWS_DeleteIntercomGroups(string[] guidsIntercomGroups);
+        [OperationContract] CPhoneQueue[] TWS_GetPhoneQueuesByDomain(string guidDomain);
+        [OperationContract] CPhoneQueue TWS_SavePhoneQueue(CPhoneQueue phoneQueue);
+        [OperationContract] int TWS_DeletePhoneQueues(string[] guidsPhoneQueues);
+        [OperationContract] CScript[] TWS_GetScriptsByDomain(string guidDomain);
+        [OperationContract] CScript TWS_SaveScript(CScript script);
+        [OperationContract] int TWS_DeleteScripts(string[] guidsScripts);
+        [OperationContract] CEmailConfiguration TWS_GetEmailConfigurationByApplicationShortName(string applicationShortName, string guidDomain);
+        [OperationContract] CEmailConfiguration TWS_SaveEmailConfiguration(CEmailConfiguration emailConfiguration);
+        [OperationContract] int TWS_DeleteEmailConfigurations(string[] guidsEmailConfigurations);
+        [OperationContract] CBotsGroup TWS_GetBotsGroupByApplicationShortName(string applicationShortName, string guidDomain);
+        [OperationContract] CBotsGroup TWS_SaveBotsGroup(CBotsGroup botsGroup);
+        [OperationContract] int TWS_DeleteBotsGroups(string[] guidsBotsGroups);
+        [OperationContract] CCollaborationServer[] TWS_GetCollaborationServersByDomain(string guidDomain);
+        [OperationContract] CCollaborationServer TWS_SaveCollaborationServer(CCollaborationServer collaborationServer);
+        [OperationContract] int TWS_DeleteCollaborationServers(string[] guidsCollaborationServers);
+        [OperationContract] CMailServer[] TWS_GetMailServersByDomain(string guidDomain);
+        [OperationContract] CMailServer TWS_SaveMailServer(CMailServer mailServer);
+        [OperationContract] int TWS_DeleteMailServers(string[] guidsMailServers);
+        [OperationContract] CCallbackGroup[] TWS_GetCallbackGroupsByDomain(string guidDomain);
+        [OperationContract] CCallbackGroup TWS_SaveCallbackGroup(CCallbackGroup callbackGroup);
+        [OperationContract] int TWS_DeleteCallbackGroups(string[] guidsCallbackGroups);
+        [OperationContract] CSmsProvider[] TWS_GetSmsProvidersByDomain(string guidDomain);
+        [OperationContract] CSmsProvider TWS_SaveSmsProvider(CSmsProvider smsProvider);
+        [OperationContract] int TWS_DeleteSmsProviders(string[] guidsSmsProviders);
+
+        [OperationContract] int TWS_InitDefaultData(ETwsVariant variant);
+        [OperationContract] string[] TWS_GetHiddenItems(string guidDomain);
+        [OperationContract] CLicenceInfos[] TWS_GetLicencesStatus();
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
@@ -311,6 +359,112 @@ namespace TWS_V4Server
         public CDialingPlan TWS_GetDialingPlanByDomain(string guidDomain)
         {
             return ByDomain<CDialingPlan>(guidDomain).FirstOrDefault();
+        }
+
+        #endregion
+
+        #region Telephony settings of the domains
+
+        public CPbxLink[] TWS_GetPbxLinksByProtocol(string guidDomain, EProtocol protocol)
+        {
+            return ByDomain<CPbxLink>(guidDomain).Where(p => p.Protocol == protocol).ToArray();
+        }
+
+        public CPbxLink TWS_SavePbxLink(CPbxLink pbxLink) { return Save(pbxLink); }
+        public int TWS_DeletePbxLinks(string[] guidsPbxLinks) { return Delete<CPbxLink>(guidsPbxLinks); }
+        public CTelenorLink[] TWS_GetTelenorLinksByDomain(string guidDomain) { return ByDomain<CTelenorLink>(guidDomain); }
+        public CTelenorLink TWS_SaveTelenorLink(CTelenorLink telenorLink) { return Save(telenorLink); }
+        public int TWS_DeleteTelenorLinks(string[] guidsTelenorLinks) { return Delete<CTelenorLink>(guidsTelenorLinks); }
+        public CDirectoryServerA5000[] TWS_GetDirectoryServersA5000ByDomain(string guidDomain) { return ByDomain<CDirectoryServerA5000>(guidDomain); }
+        public CDirectoryServerA5000 TWS_SaveDirectoryServerA5000(CDirectoryServerA5000 directoryServerA5000) { return Save(directoryServerA5000); }
+        public int TWS_DeleteDirectoryServersA5000(string[] guidsDirectoryServersA5000) { return Delete<CDirectoryServerA5000>(guidsDirectoryServersA5000); }
+        public CDirectoryServerIntelligate[] TWS_GetDirectoryServersIntelligateByDomain(string guidDomain) { return ByDomain<CDirectoryServerIntelligate>(guidDomain); }
+        public CDirectoryServerIntelligate TWS_SaveDirectoryServerIntelligate(CDirectoryServerIntelligate directoryServerIntelligate) { return Save(directoryServerIntelligate); }
+        public int TWS_DeleteDirectoryServersIntelligate(string[] guidsDirectoryServersIntelligate) { return Delete<CDirectoryServerIntelligate>(guidsDirectoryServersIntelligate); }
+        public CRccConnection[] TWS_GetRccConnectionsByDomain(string guidDomain) { return ByDomain<CRccConnection>(guidDomain); }
+        public CRccConnection TWS_SaveRccConnection(CRccConnection rccConnection) { return Save(rccConnection); }
+        public int TWS_DeleteRccConnections(string[] guidsRccConnections) { return Delete<CRccConnection>(guidsRccConnections); }
+        public CIntercomGroup[] TWS_GetIntercomGroupsByDomain(string guidDomain) { return ByDomain<CIntercomGroup>(guidDomain); }
+        public CIntercomGroup TWS_SaveIntercomGroup(CIntercomGroup intercomGroup) { return Save(intercomGroup); }
+        public int TWS_DeleteIntercomGroups(string[] guidsIntercomGroups) { return Delete<CIntercomGroup>(guidsIntercomGroups); }
+        public CPhoneQueue[] TWS_GetPhoneQueuesByDomain(string guidDomain) { return ByDomain<CPhoneQueue>(guidDomain); }
+        public CPhoneQueue TWS_SavePhoneQueue(CPhoneQueue phoneQueue) { return Save(phoneQueue); }
+        public int TWS_DeletePhoneQueues(string[] guidsPhoneQueues) { return Delete<CPhoneQueue>(guidsPhoneQueues); }
+        public CScript[] TWS_GetScriptsByDomain(string guidDomain) { return ByDomain<CScript>(guidDomain); }
+        public CScript TWS_SaveScript(CScript script) { return Save(script); }
+        public int TWS_DeleteScripts(string[] guidsScripts) { return Delete<CScript>(guidsScripts); }
+
+        public CEmailConfiguration TWS_GetEmailConfigurationByApplicationShortName(string applicationShortName, string guidDomain)
+        {
+            return ByDomain<CEmailConfiguration>(guidDomain).FirstOrDefault(e => e.ApplicationGuid == ApplicationGuid(applicationShortName));
+        }
+
+        public CEmailConfiguration TWS_SaveEmailConfiguration(CEmailConfiguration emailConfiguration) { return Save(emailConfiguration); }
+        public int TWS_DeleteEmailConfigurations(string[] guidsEmailConfigurations) { return Delete<CEmailConfiguration>(guidsEmailConfigurations); }
+
+        public CBotsGroup TWS_GetBotsGroupByApplicationShortName(string applicationShortName, string guidDomain)
+        {
+            return ByDomain<CBotsGroup>(guidDomain).FirstOrDefault(b => b.ApplicationGuid == ApplicationGuid(applicationShortName));
+        }
+
+        public CBotsGroup TWS_SaveBotsGroup(CBotsGroup botsGroup) { return Save(botsGroup); }
+        public int TWS_DeleteBotsGroups(string[] guidsBotsGroups) { return Delete<CBotsGroup>(guidsBotsGroups); }
+        public CCollaborationServer[] TWS_GetCollaborationServersByDomain(string guidDomain) { return ByDomain<CCollaborationServer>(guidDomain); }
+        public CCollaborationServer TWS_SaveCollaborationServer(CCollaborationServer collaborationServer) { return Save(collaborationServer); }
+        public int TWS_DeleteCollaborationServers(string[] guidsCollaborationServers) { return Delete<CCollaborationServer>(guidsCollaborationServers); }
+        public CMailServer[] TWS_GetMailServersByDomain(string guidDomain) { return ByDomain<CMailServer>(guidDomain); }
+        public CMailServer TWS_SaveMailServer(CMailServer mailServer) { return Save(mailServer); }
+        public int TWS_DeleteMailServers(string[] guidsMailServers) { return Delete<CMailServer>(guidsMailServers); }
+        public CCallbackGroup[] TWS_GetCallbackGroupsByDomain(string guidDomain) { return ByDomain<CCallbackGroup>(guidDomain); }
+        public CCallbackGroup TWS_SaveCallbackGroup(CCallbackGroup callbackGroup) { return Save(callbackGroup); }
+        public int TWS_DeleteCallbackGroups(string[] guidsCallbackGroups) { return Delete<CCallbackGroup>(guidsCallbackGroups); }
+        public CSmsProvider[] TWS_GetSmsProvidersByDomain(string guidDomain) { return ByDomain<CSmsProvider>(guidDomain); }
+        public CSmsProvider TWS_SaveSmsProvider(CSmsProvider smsProvider) { return Save(smsProvider); }
+        public int TWS_DeleteSmsProviders(string[] guidsSmsProviders) { return Delete<CSmsProvider>(guidsSmsProviders); }
+
+        /// <summary>
+        /// The application of that short name in the database (the TWS applications keep their fixed guids)
+        /// </summary>
+        private string ApplicationGuid(string applicationShortName)
+        {
+            var application = TWS_GetApplicationByShortName(applicationShortName);
+            return application == null ? CTwsApplicationsGuids.Get(applicationShortName) : application.Guid;
+        }
+
+        #endregion
+
+        #region Installation
+
+        /// <summary>
+        /// The default data of the variant: the TWS applications the services name, and the variant itself as
+        /// the installation's parameter TwsVariant; answers 0
+        /// </summary>
+        public int TWS_InitDefaultData(ETwsVariant variant)
+        {
+            var names = new Dictionary<string, string> { { "TWS-RUL", "Forwarding rules" }, { "TWS-CNF", "Audio conference" }, { "TWS-CNV", "Video conference" } };
+            foreach (var shortName in CTwsApplicationsGuids.ShortNames.Where(n => TWS_GetApplicationByShortName(n) == null))
+            {
+                Save(new CApplication { Guid = CTwsApplicationsGuids.Get(shortName), ShortName = shortName, Name = names[shortName] });
+            }
+            CContext.Controllers.Parameters.SetValueForInstall("TwsVariant", variant.ToString());
+            return 0;
+        }
+
+        /// <summary>
+        /// The admin items hidden for the domain: the domain's value of the parameter HiddenItems, ';'-separated
+        /// </summary>
+        public string[] TWS_GetHiddenItems(string guidDomain)
+        {
+            var hidden = CContext.Controllers.Parameters.GetValue("HiddenItems", string.Empty, guidDomain, null);
+            return hidden.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>
+        /// Licence server stand-in: it always refuses, so there is no licence
+        /// </summary>
+        public CLicenceInfos[] TWS_GetLicencesStatus()
+        {
+            return new CLicenceInfos[0];
         }
 
         #endregion

@@ -31,6 +31,23 @@ namespace TWS_V3WebSvc.Tests
         /// </summary>
         public T Call<T>(string method, params object[] arguments)
         {
+            var result = CallXml(method, arguments);
+            if (result == null || result.Attributes().Any(a => a.Name.LocalName == "nil" && a.Value == "true"))
+            {
+                return default(T);
+            }
+            var serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(method + "Result") { Namespace = _namespace });
+            using (var reader = result.CreateReader())
+            {
+                return (T)serializer.Deserialize(reader);
+            }
+        }
+
+        /// <summary>
+        /// Calls a web method; answers the XML of its result, null when it has none
+        /// </summary>
+        public XElement CallXml(string method, params object[] arguments)
+        {
             var body = new StringBuilder();
             for (var i = 0; i < arguments.Length; i += 2)
             {
@@ -68,16 +85,7 @@ namespace TWS_V3WebSvc.Tests
                 }
             }
             XNamespace ns = _namespace;
-            var result = XDocument.Parse(answer).Descendants(ns + (method + "Result")).FirstOrDefault();
-            if (result == null || result.Attributes().Any(a => a.Name.LocalName == "nil" && a.Value == "true"))
-            {
-                return default(T);
-            }
-            var serializer = new XmlSerializer(typeof(T), new XmlRootAttribute(method + "Result") { Namespace = _namespace });
-            using (var reader = result.CreateReader())
-            {
-                return (T)serializer.Deserialize(reader);
-            }
+            return XDocument.Parse(answer).Descendants(ns + (method + "Result")).FirstOrDefault();
         }
 
         private string Serialize(string name, object value)
