@@ -802,6 +802,8 @@ namespace TWS_Database
         private string _guid;
         private EDialingPlanRuleType _type;
         private EDialingPlanRuleDirection _direction;
+        private string _prefix;
+        private string _replacement;
 
         #endregion
 
@@ -823,6 +825,18 @@ namespace TWS_Database
         {
             get { return _direction; }
             set { _direction = value; }
+        }
+
+        public string Prefix
+        {
+            get { return _prefix; }
+            set { _prefix = value; }
+        }
+
+        public string Replacement
+        {
+            get { return _replacement; }
+            set { _replacement = value; }
         }
 
         #endregion

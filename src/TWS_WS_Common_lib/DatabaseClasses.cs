@@ -839,6 +839,10 @@ namespace V3
     {
         private String _guid;
         private CDomain _domain;
+        private Int32 _internalLength;
+        private String _localCountryPrefix;
+        private String _externalPrefix;
+        private String _internationalPrefix;
         private IList<CDialingPlanRule> _dialingPlanRules;
 
         public String Guid
@@ -851,6 +855,30 @@ namespace V3
         {
             get { return _domain; }
             set { _domain = value; }
+        }
+
+        public Int32 InternalLength
+        {
+            get { return _internalLength; }
+            set { _internalLength = value; }
+        }
+
+        public String LocalCountryPrefix
+        {
+            get { return _localCountryPrefix; }
+            set { _localCountryPrefix = value; }
+        }
+
+        public String ExternalPrefix
+        {
+            get { return _externalPrefix; }
+            set { _externalPrefix = value; }
+        }
+
+        public String InternationalPrefix
+        {
+            get { return _internationalPrefix; }
+            set { _internationalPrefix = value; }
         }
 
         [XmlIgnore]
@@ -892,6 +920,8 @@ namespace V3
         private String _guid;
         private EDialingPlanRuleType _type;
         private EDialingPlanRuleDirection _direction;
+        private String _prefix;
+        private String _replacement;
 
         public String Guid
         {
@@ -909,6 +939,18 @@ namespace V3
         {
             get { return _direction; }
             set { _direction = value; }
+        }
+
+        public String Prefix
+        {
+            get { return _prefix; }
+            set { _prefix = value; }
+        }
+
+        public String Replacement
+        {
+            get { return _replacement; }
+            set { _replacement = value; }
         }
     }
 

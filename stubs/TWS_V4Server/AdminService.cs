@@ -2,6 +2,8 @@
 // doing their work on the TWS database.
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using TWS_Constants;
@@ -47,6 +49,15 @@ namespace TWS_V4Server
         [OperationContract] CResult<CDevice> TWS_SaveDevice(CDevice device);
 
         [OperationContract] CDialingPlan TWS_GetDialingPlanByDomain(string guidDomain);
+        [OperationContract] CDialingPlan TWS_SaveDialingPlan(CDialingPlan dialingPlan);
+        [OperationContract] int TWS_DeleteDialingPlans(string[] guidsDialingPlans);
+        [OperationContract] int TWS_ImportDialingPlanRules(string guidDomain, EDialingPlanRuleType type, string content);
+        [OperationContract] int TWS_ExportDialingPlanRules(string guidDomain, EDialingPlanRuleType type);
+        [OperationContract] int TWS_DeleteTargetedParameters(string[] guidsTargetedParameters);
+        [OperationContract] CDirectory[] TWS_GetUserImportsByDomain(string guidDomain);
+        [OperationContract] CDirectory[] TWS_GetDirectoriesByDomain(string guidDomain);
+        [OperationContract] CDirectory TWS_SaveDirectory(CDirectory directory);
+        [OperationContract] int TWS_DeleteDirectories(string[] guidsDirectories);
 
         [OperationContract] CPbxLink[] TWS_GetPbxLinksByProtocol(string guidDomain, EProtocol protocol);
         [OperationContract] CPbxLink TWS_SavePbxLink(CPbxLink pbxLink);
@@ -360,6 +371,75 @@ namespace TWS_V4Server
         {
             return ByDomain<CDialingPlan>(guidDomain).FirstOrDefault();
         }
+
+        public CDialingPlan TWS_SaveDialingPlan(CDialingPlan dialingPlan) { return Save(dialingPlan); }
+        public int TWS_DeleteDialingPlans(string[] guidsDialingPlans) { return Delete<CDialingPlan>(guidsDialingPlans); }
+
+        /// <summary>
+        /// Replaces the rules of that type in the domain's plan by those of the CSV content, one rule a line:
+        /// direction (Incoming or Outgoing),prefix,replacement. Answers their count, -1 for a malformed line,
+        /// -2 when the domain has no dialing plan
+        /// </summary>
+        public int TWS_ImportDialingPlanRules(string guidDomain, EDialingPlanRuleType type, string content)
+        {
+            var plan = TWS_GetDialingPlanByDomain(guidDomain);
+            if (plan == null)
+            {
+                return -2;
+            }
+            var rules = new List<CDialingPlanRule>();
+            foreach (var line in content.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var fields = line.Split(',');
+                EDialingPlanRuleDirection direction;
+                if (fields.Length != 3 || !Enum.TryParse(fields[0].Trim(), true, out direction) || fields[1].Trim().Length == 0)
+                {
+                    return -1;
+                }
+                rules.Add(new CDialingPlanRule { Guid = Guid.NewGuid().ToString().ToLower(), Type = type, Direction = direction, Prefix = fields[1].Trim(), Replacement = fields[2].Trim() });
+            }
+            plan.DialingPlanRules = (plan.DialingPlanRules ?? new List<CDialingPlanRule>()).Where(r => r.Type != type).Concat(rules).ToList();
+            Save(plan);
+            return rules.Count;
+        }
+
+        /// <summary>
+        /// Writes the rules of that type of the domain's plan, in the import's CSV format, to the file
+        /// DialingPlan_(domain)_(type).csv of the folder that the setting DialingPlanExportFolder names.
+        /// Answers their count, -2 when the domain has no dialing plan
+        /// </summary>
+        public int TWS_ExportDialingPlanRules(string guidDomain, EDialingPlanRuleType type)
+        {
+            var plan = TWS_GetDialingPlanByDomain(guidDomain);
+            if (plan == null)
+            {
+                return -2;
+            }
+            var rules = (plan.DialingPlanRules ?? new List<CDialingPlanRule>()).Where(r => r.Type == type).ToList();
+            var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DialingPlanExportFolder"]);
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, "DialingPlan_" + guidDomain + "_" + type + ".csv"), rules.Select(r => r.Direction + "," + r.Prefix + "," + r.Replacement));
+            return rules.Count;
+        }
+
+        public int TWS_DeleteTargetedParameters(string[] guidsTargetedParameters) { return Delete<CTargetedParameter>(guidsTargetedParameters); }
+
+        #endregion
+
+        #region Directories
+
+        public CDirectory[] TWS_GetUserImportsByDomain(string guidDomain)
+        {
+            return ByDomain<CDirectory>(guidDomain).Where(d => d.IsUserImport).ToArray();
+        }
+
+        public CDirectory[] TWS_GetDirectoriesByDomain(string guidDomain)
+        {
+            return ByDomain<CDirectory>(guidDomain).Where(d => !d.IsUserImport).ToArray();
+        }
+
+        public CDirectory TWS_SaveDirectory(CDirectory directory) { return Save(directory); }
+        public int TWS_DeleteDirectories(string[] guidsDirectories) { return Delete<CDirectory>(guidsDirectories); }
 
         #endregion
 

@@ -88,6 +88,35 @@ namespace TWS_V3WebSvc.Tests
             return XDocument.Parse(answer).Descendants(ns + (method + "Result")).FirstOrDefault();
         }
 
+        /// <summary>
+        /// Posts a file to a web method (HttpPost protocol, multipart form), with form fields given as name, value pairs;
+        /// answers the text of the result
+        /// </summary>
+        public string PostFile(string method, string fileContent, params string[] fields)
+        {
+            var boundary = "----tws" + Guid.NewGuid().ToString("N");
+            var body = new StringBuilder();
+            for (var i = 0; i < fields.Length; i += 2)
+            {
+                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fields[i] + "\"\r\n\r\n" + fields[i + 1] + "\r\n");
+            }
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"upload.csv\"\r\nContent-Type: text/plain\r\n\r\n" + fileContent + "\r\n--" + boundary + "--\r\n");
+            var request = (HttpWebRequest)WebRequest.Create(Site + _service + ".asmx/" + method);
+            request.Method = "POST";
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            request.CookieContainer = _cookies;
+            var bytes = Encoding.UTF8.GetBytes(body.ToString());
+            using (var stream = request.GetRequestStream())
+            {
+                stream.Write(bytes, 0, bytes.Length);
+            }
+            using (var response = request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                return XDocument.Parse(reader.ReadToEnd()).Root.Value;
+            }
+        }
+
         private string Serialize(string name, object value)
         {
             var serializer = new XmlSerializer(value.GetType(), new XmlRootAttribute(name) { Namespace = _namespace });
