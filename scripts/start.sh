@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts the TWS V3 services: PostgreSQL with the schema, the V4 server stand-in on localhost:8000,
 # fastcgi-mono-server4 and nginx serving the site on 127.0.0.1:${TWS_PORT:-8080}. Stop with scripts/stop.sh.
+# With --empty, the tws database is dropped first, so that everything starts from an empty database.
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 run="$root/.run"
@@ -12,6 +13,9 @@ mkdir -p "$run/nginx"
 version=$(ls /usr/lib/postgresql | sort -V | tail -n 1)
 pg_lsclusters -h | grep -q online || pg_ctlcluster "$version" main start
 until pg_isready -q -h 127.0.0.1; do sleep 1; done
+if [ "${1:-}" = "--empty" ]; then
+  su postgres -c "psql -q -c 'DROP DATABASE IF EXISTS tws'"
+fi
 su postgres -c "psql -q -v ON_ERROR_STOP=1" <<'SQL'
 SELECT 'CREATE ROLE tws LOGIN PASSWORD ''tws''' WHERE NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'tws')\gexec
 SELECT 'CREATE DATABASE tws OWNER tws' WHERE NOT EXISTS (SELECT FROM pg_database WHERE datname = 'tws')\gexec

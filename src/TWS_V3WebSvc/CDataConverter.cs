@@ -231,6 +231,17 @@ namespace TWS_V3WebSvc
                 ((V3.CUser)target).GsmPhone = contact.Phones == null ? null
                     : contact.Phones.Where(p => p.Key != null && p.Key.StartsWith(EContactInfoKey.mobile)).Select(p => p.Value).FirstOrDefault();
             }
+            else if (source is CContact && target is V3.CContact)
+            {
+                var contact = (CContact)source;
+                var person = (V3.CContact)target;
+                var phones = contact.Phones ?? new List<CContactInfo>();
+                Func<string, string> phone = key => phones.Where(p => p.Key != null && p.Key.StartsWith(key)).Select(p => p.Value).FirstOrDefault();
+                person.WorkPhone = phone(EContactInfoKey.work);
+                person.MobilePhone = phone(EContactInfoKey.mobile);
+                person.HomePhone = phone(EContactInfoKey.home);
+                person.DirectoryGuid = contact.DirectoryInfos == null ? null : contact.DirectoryInfos.DirectoryGuid;
+            }
             else if (target is CDirectory)
             {
                 // a V3 directory connector, import users parameter or directory

@@ -470,7 +470,11 @@ namespace V3
         private String _guid;
         private String _firstname;
         private String _lastname;
+        private String _company;
         private String _directoryGuid;
+        private String _workPhone;
+        private String _mobilePhone;
+        private String _homePhone;
 
         public String Guid
         {
@@ -490,10 +494,34 @@ namespace V3
             set { _lastname = value; }
         }
 
+        public String Company
+        {
+            get { return _company; }
+            set { _company = value; }
+        }
+
         public String DirectoryGuid
         {
             get { return _directoryGuid; }
             set { _directoryGuid = value; }
+        }
+
+        public String WorkPhone
+        {
+            get { return _workPhone; }
+            set { _workPhone = value; }
+        }
+
+        public String MobilePhone
+        {
+            get { return _mobilePhone; }
+            set { _mobilePhone = value; }
+        }
+
+        public String HomePhone
+        {
+            get { return _homePhone; }
+            set { _homePhone = value; }
         }
     }
 

@@ -58,6 +58,7 @@ namespace TWS_V4Server
         [OperationContract] CDirectory[] TWS_GetDirectoriesByDomain(string guidDomain);
         [OperationContract] CDirectory TWS_SaveDirectory(CDirectory directory);
         [OperationContract] int TWS_DeleteDirectories(string[] guidsDirectories);
+        [OperationContract] int TWS_AddAuthorizations(CAuthorization[] authorizations);
 
         [OperationContract] CPbxLink[] TWS_GetPbxLinksByProtocol(string guidDomain, EProtocol protocol);
         [OperationContract] CPbxLink TWS_SavePbxLink(CPbxLink pbxLink);
@@ -440,6 +441,21 @@ namespace TWS_V4Server
 
         public CDirectory TWS_SaveDirectory(CDirectory directory) { return Save(directory); }
         public int TWS_DeleteDirectories(string[] guidsDirectories) { return Delete<CDirectory>(guidsDirectories); }
+
+        #endregion
+
+        #region Authorizations
+
+        /// <summary>
+        /// Saves the authorizations that are not there yet; answers how many were added
+        /// </summary>
+        public int TWS_AddAuthorizations(CAuthorization[] authorizations)
+        {
+            var existing = CContext.Database.Queryable<CAuthorization>().ToList();
+            var added = authorizations.Where(a => !existing.Any(e => e.GuidWho == a.GuidWho && e.GuidWhoType == a.GuidWhoType && e.GuidWhat == a.GuidWhat && e.GuidWhatType == a.GuidWhatType)).ToList();
+            added.ForEach(a => Save(a));
+            return added.Count;
+        }
 
         #endregion
 

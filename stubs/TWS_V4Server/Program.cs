@@ -17,7 +17,8 @@ namespace TWS_V4Server
             CFactory.Init();
             var hosts = new[]
             {
-                Host(typeof(CAdminService), typeof(IAdminService), "tws/tws_adminwebsvc/tws_adminwebsvc.svc")
+                Host(typeof(CAdminService), typeof(IAdminService), "tws/tws_adminwebsvc/tws_adminwebsvc.svc"),
+                Host(typeof(CUserService), typeof(IUserService), "tws/tws_userwebsvc/tws_userwebsvc.svc")
             };
             Console.WriteLine("TWS V4 server stand-in listening on http://localhost:8000/tws/");
             Thread.Sleep(Timeout.Infinite);
