@@ -13,7 +13,7 @@ namespace TWS_Constants
     {
         Error_None = 0,
         Error_NotFound = -1,
-        Error_Database = -10
+        Error_NotAllowed = -2
     }
 
     // Kinds of objects a guid names (authorizations, parameters, mini data)

@@ -1560,7 +1560,23 @@ namespace TWS_Database
         #region Members
 
         private string _guid;
+        private string _name;
         private string _domainGuid;
+        private string _applicationGuid;
+        private List<string> _whosGuids;
+        private ERuleType _ruleType;
+        private int _priority;
+        private ERuleActivationState _activationState;
+        private List<ERuleDaysOfWeek> _days;
+        private string _startTime;
+        private string _endTime;
+        private EPresenceType _presenceType;
+        private int _presenceState;
+        private ECallDirectionType _callDirection;
+        private EForwardTypeShort _forwardTypeShort;
+        private EForwardTypeOrigin _forwardTypeOrigin;
+        private string _forwardNumber;
+        private List<CRuleFilter> _filters;
 
         #endregion
 
@@ -1572,10 +1588,106 @@ namespace TWS_Database
             set { _guid = value; }
         }
 
+        public string Name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+
         public string DomainGuid
         {
             get { return _domainGuid; }
             set { _domainGuid = value; }
+        }
+
+        public string ApplicationGuid
+        {
+            get { return _applicationGuid; }
+            set { _applicationGuid = value; }
+        }
+
+        public List<string> WhosGuids
+        {
+            get { return _whosGuids; }
+            set { _whosGuids = value; }
+        }
+
+        public ERuleType RuleType
+        {
+            get { return _ruleType; }
+            set { _ruleType = value; }
+        }
+
+        public int Priority
+        {
+            get { return _priority; }
+            set { _priority = value; }
+        }
+
+        public ERuleActivationState ActivationState
+        {
+            get { return _activationState; }
+            set { _activationState = value; }
+        }
+
+        public List<ERuleDaysOfWeek> Days
+        {
+            get { return _days; }
+            set { _days = value; }
+        }
+
+        public string StartTime
+        {
+            get { return _startTime; }
+            set { _startTime = value; }
+        }
+
+        public string EndTime
+        {
+            get { return _endTime; }
+            set { _endTime = value; }
+        }
+
+        public EPresenceType PresenceType
+        {
+            get { return _presenceType; }
+            set { _presenceType = value; }
+        }
+
+        public int PresenceState
+        {
+            get { return _presenceState; }
+            set { _presenceState = value; }
+        }
+
+        public ECallDirectionType CallDirection
+        {
+            get { return _callDirection; }
+            set { _callDirection = value; }
+        }
+
+        public EForwardTypeShort ForwardTypeShort
+        {
+            get { return _forwardTypeShort; }
+            set { _forwardTypeShort = value; }
+        }
+
+        public EForwardTypeOrigin ForwardTypeOrigin
+        {
+            get { return _forwardTypeOrigin; }
+            set { _forwardTypeOrigin = value; }
+        }
+
+        public string ForwardNumber
+        {
+            get { return _forwardNumber; }
+            set { _forwardNumber = value; }
+        }
+
+        public List<CRuleFilter> Filters
+        {
+            get { return _filters; }
+            set { _filters = value; }
         }
 
         #endregion

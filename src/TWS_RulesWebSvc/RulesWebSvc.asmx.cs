@@ -172,13 +172,13 @@ namespace TWS_V3WebSvc
         {
             try
             {
-                if (presenceType.ToUpper() == EPresenceType.professional.ToString())
+                if (presenceType.ToUpper() == EPresenceType.professional.ToString().ToUpper())
                     return V3.CRuleRangeDate.GetInstantIntByString(EPresenceType.professional, state);
-                if (presenceType.ToUpper() == EPresenceType.teamWork.ToString())
+                if (presenceType.ToUpper() == EPresenceType.teamWork.ToString().ToUpper())
                     return V3.CRuleRangeDate.GetInstantIntByString(EPresenceType.teamWork, state);
-                if (presenceType.ToUpper() == EPresenceType.office.ToString())
+                if (presenceType.ToUpper() == EPresenceType.office.ToString().ToUpper())
                     return V3.CRuleRangeDate.GetInstantIntByString(EPresenceType.office, state);
-                if (presenceType.ToUpper() == EPresenceType.other.ToString())
+                if (presenceType.ToUpper() == EPresenceType.other.ToString().ToUpper())
                     return V3.CRuleRangeDate.GetInstantIntByString(EPresenceType.other, state);
                 return -251;
             }

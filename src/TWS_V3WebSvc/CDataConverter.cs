@@ -242,6 +242,39 @@ namespace TWS_V3WebSvc
                 person.HomePhone = phone(EContactInfoKey.home);
                 person.DirectoryGuid = contact.DirectoryInfos == null ? null : contact.DirectoryInfos.DirectoryGuid;
             }
+            else if (source is V3.CRule && target is CRule)
+            {
+                // days, instant, forward type and contacts filters through CUtilsRulesV3toV4
+                var rule = (V3.CRule)source;
+                var ruleV4 = (CRule)target;
+                ruleV4.Days = CUtilsRulesV3toV4.GetV4Days(rule.Days);
+                ruleV4.PresenceType = CUtilsRulesV3toV4.GetV4InstantType(rule.Instant);
+                ruleV4.PresenceState = CUtilsRulesV3toV4.GetV4InstantEnum(rule.Instant);
+                ruleV4.ForwardTypeShort = CUtilsRulesV3toV4.GetV4ForwardTypeShort(rule.ForwardType);
+                ruleV4.ForwardTypeOrigin = CUtilsRulesV3toV4.GetV4ForwardTypeOrigin(rule.ForwardType);
+                var include = CUtilsRulesV3toV4.GetV4RuleFilters(rule.IncludeContactsList) ?? new List<CRuleFilter>();
+                var exclude = CUtilsRulesV3toV4.GetV4RuleFilters(rule.ExcludeContactsList) ?? new List<CRuleFilter>();
+                include.ForEach(f => f.FilterType = ERuleFilterType.Include);
+                exclude.ForEach(f => f.FilterType = ERuleFilterType.Exclude);
+                ruleV4.Filters = include.Concat(exclude).ToList();
+            }
+            else if (source is CRule && target is V3.CRule)
+            {
+                var ruleV4 = (CRule)source;
+                var rule = (V3.CRule)target;
+                rule.Days = CUtilsRulesV3toV4.GetV3Days(ruleV4.Days);
+                object state = ruleV4.PresenceState;
+                if (ruleV4.PresenceType == EPresenceType.service_calendar)
+                    state = (ECalendarState)ruleV4.PresenceState;
+                else if (ruleV4.PresenceType == EPresenceType.service_tws)
+                    state = (ETWSState)ruleV4.PresenceState;
+                rule.Instant = CUtilsRulesV3toV4.GetV3InstantInt(ruleV4.PresenceType, state);
+                rule.ForwardType = Enum.GetValues(typeof(EForwardType)).Cast<EForwardType>()
+                    .First(f => CUtilsRulesV3toV4.GetV4ForwardTypeShort(f) == ruleV4.ForwardTypeShort && CUtilsRulesV3toV4.GetV4ForwardTypeOrigin(f) == ruleV4.ForwardTypeOrigin);
+                var filters = ruleV4.Filters ?? new List<CRuleFilter>();
+                rule.IncludeContactsList = CUtilsRulesV3toV4.GetV3RuleContacts(null, filters.Where(f => f.FilterType == ERuleFilterType.Include).ToList());
+                rule.ExcludeContactsList = CUtilsRulesV3toV4.GetV3RuleContacts(null, filters.Where(f => f.FilterType == ERuleFilterType.Exclude).ToList());
+            }
             else if (target is CDirectory)
             {
                 // a V3 directory connector, import users parameter or directory

@@ -18,7 +18,8 @@ namespace TWS_V4Server
             var hosts = new[]
             {
                 Host(typeof(CAdminService), typeof(IAdminService), "tws/tws_adminwebsvc/tws_adminwebsvc.svc"),
-                Host(typeof(CUserService), typeof(IUserService), "tws/tws_userwebsvc/tws_userwebsvc.svc")
+                Host(typeof(CUserService), typeof(IUserService), "tws/tws_userwebsvc/tws_userwebsvc.svc"),
+                Host(typeof(CRulesService), typeof(IRulesService), "tws/TWS_RulesWebSvc/TWS_RulesWebSvc.asmx")
             };
             Console.WriteLine("TWS V4 server stand-in listening on http://localhost:8000/tws/");
             Thread.Sleep(Timeout.Infinite);
