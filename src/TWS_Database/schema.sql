@@ -14,3 +14,18 @@ INSERT INTO tws_objects (type, guid, data)
 SELECT 'CAdminUser', '00000000-0000-0000-0000-000000000001',
        '<CAdminUser xmlns="http://schemas.datacontract.org/2004/07/TWS_Database"><Guid>00000000-0000-0000-0000-000000000001</Guid><IsSuperUser>true</IsSuperUser><Password>admin</Password><Username>admin</Username></CAdminUser>'
 WHERE NOT EXISTS (SELECT 1 FROM tws_objects WHERE type = 'CAdminUser');
+
+-- The calls that the statistics (TWS_Stats) read: one row a call of a TWS user with a contact
+CREATE TABLE IF NOT EXISTS calls (
+    id SERIAL PRIMARY KEY,
+    user_guid VARCHAR(64) NOT NULL,
+    user_name VARCHAR(200),
+    domain_guid VARCHAR(64),
+    group_guid VARCHAR(64),
+    contact_guid VARCHAR(64),
+    contact_name VARCHAR(200),
+    call_type INT NOT NULL,        -- 1 incoming, 2 outgoing, 3 missed
+    user_type INT NOT NULL,        -- the contact: 1 a TWS user, 2 an outside contact
+    start_time TIMESTAMP NOT NULL,
+    duration INT NOT NULL          -- seconds
+);

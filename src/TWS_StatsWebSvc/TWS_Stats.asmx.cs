@@ -18,7 +18,7 @@ namespace TWS_StatsWebSvc
     [ToolboxItem(false)]
     public class TWS_Stats : System.Web.Services.WebService
     {
-        public string connectionString = @"Data Source=db-host.example\TWS3;Initial Catalog=TWS;Persist Security Info=True;User ID=sa;Password=<password>";
+        public string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["TWS"].ConnectionString;
 
         [WebMethod]
         public CUsers[] TWS_GetUsers()
@@ -66,7 +66,7 @@ namespace TWS_StatsWebSvc
                 String appPath = HttpContext.Current.Request.ApplicationPath;
                 // Add BOM Byte Order Mark to retain UTF8
                 Byte[] bom = new UTF8Encoding(true).GetPreamble();
-                using (FileStream fs = File.Create(serverPath + "\\" + fileName, content.Length + bom.Length))
+                using (FileStream fs = File.Create(Path.Combine(serverPath, fileName), content.Length + bom.Length))
                 {
                     Byte[] htmlInfo = new UTF8Encoding(true).GetBytes(content);
 
@@ -96,7 +96,7 @@ namespace TWS_StatsWebSvc
             try
             {
                 string serverPath = Server.MapPath("Database");
-                File.Delete(serverPath + "\\" + fileName);
+                File.Delete(Path.Combine(serverPath, fileName));
                 return 0;
             }
             catch (Exception e)
