@@ -712,12 +712,19 @@ namespace TWS_Database
     {
         #region Members
 
+        private string _guid;
         private string _number;
         private EProtocol _protocol;
 
         #endregion
 
         #region Properties
+
+        public string Guid
+        {
+            get { return _guid; }
+            set { _guid = value; }
+        }
 
         public string Number
         {
@@ -1502,6 +1509,7 @@ namespace TWS_Database
 
         private string _guid;
         private string _name;
+        private string _ip;
 
         #endregion
 
@@ -1517,6 +1525,12 @@ namespace TWS_Database
         {
             get { return _name; }
             set { _name = value; }
+        }
+
+        public string Ip
+        {
+            get { return _ip; }
+            set { _ip = value; }
         }
 
         #endregion
@@ -1867,12 +1881,12 @@ namespace TWS_Database
         #endregion
     }
 
+    // The last synchronisation of a directory (its guid is the directory's)
     public class CSyncResult
     {
         #region Members
 
         private string _guid;
-        private string _directoryGuid;
         private int _contactsWithoutNumber;
         private int _contactsCreated;
         private int _contactsUpdated;
@@ -1888,12 +1902,6 @@ namespace TWS_Database
         {
             get { return _guid; }
             set { _guid = value; }
-        }
-
-        public string DirectoryGuid
-        {
-            get { return _directoryGuid; }
-            set { _directoryGuid = value; }
         }
 
         public int ContactsWithoutNumber

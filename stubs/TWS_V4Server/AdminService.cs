@@ -106,6 +106,9 @@ namespace TWS_V4Server
         [OperationContract] int TWS_InitDefaultData(ETwsVariant variant);
         [OperationContract] string[] TWS_GetHiddenItems(string guidDomain);
         [OperationContract] CLicenceInfos[] TWS_GetLicencesStatus();
+        [OperationContract] int TWS_RemotingTest();
+        [OperationContract] string TWS_GetDongleIdent();
+        [OperationContract] int TWS_SaveLicenceFile(string content);
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
@@ -561,6 +564,30 @@ namespace TWS_V4Server
         public CLicenceInfos[] TWS_GetLicencesStatus()
         {
             return new CLicenceInfos[0];
+        }
+
+        /// <summary>
+        /// Licence server stand-in: there is no dongle
+        /// </summary>
+        public string TWS_GetDongleIdent()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Licence server stand-in: a licence file is never accepted (-1)
+        /// </summary>
+        public int TWS_SaveLicenceFile(string content)
+        {
+            return -1;
+        }
+
+        /// <summary>
+        /// The server is reachable: 0
+        /// </summary>
+        public int TWS_RemotingTest()
+        {
+            return 0;
         }
 
         #endregion

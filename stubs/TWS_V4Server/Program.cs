@@ -19,7 +19,9 @@ namespace TWS_V4Server
             {
                 Host(typeof(CAdminService), typeof(IAdminService), "tws/tws_adminwebsvc/tws_adminwebsvc.svc"),
                 Host(typeof(CUserService), typeof(IUserService), "tws/tws_userwebsvc/tws_userwebsvc.svc"),
-                Host(typeof(CRulesService), typeof(IRulesService), "tws/TWS_RulesWebSvc/TWS_RulesWebSvc.asmx")
+                Host(typeof(CRulesService), typeof(IRulesService), "tws/TWS_RulesWebSvc/TWS_RulesWebSvc.asmx"),
+                Host(typeof(CDirectoryService), typeof(IDirectoryService), "tws/tws_directorywebsvc/tws_directorywebsvc.svc"),
+                Host(typeof(CToolkitService), typeof(IToolkitWebSvc), "tws/tws_toolkitwebsvc/tws_toolkitwebsvc.svc")
             };
             Console.WriteLine("TWS V4 server stand-in listening on http://localhost:8000/tws/");
             Thread.Sleep(Timeout.Infinite);

@@ -61,7 +61,7 @@ namespace TWS_V3WebSvc.Tests
             var request = (HttpWebRequest)WebRequest.Create(Site + _service + ".asmx");
             request.Method = "POST";
             request.ContentType = "text/xml; charset=utf-8";
-            request.Headers.Add("SOAPAction", "\"" + _namespace + method + "\"");
+            request.Headers.Add("SOAPAction", "\"" + _namespace.TrimEnd('/') + "/" + method + "\"");
             request.CookieContainer = _cookies;
             var bytes = Encoding.UTF8.GetBytes(envelope);
             using (var stream = request.GetRequestStream())
@@ -85,7 +85,12 @@ namespace TWS_V3WebSvc.Tests
                 }
             }
             XNamespace ns = _namespace;
-            return XDocument.Parse(answer).Descendants(ns + (method + "Result")).FirstOrDefault();
+            var methodResponse = XDocument.Parse(answer).Descendants(ns + (method + "Response")).FirstOrDefault();
+            if (methodResponse == null)
+            {
+                throw new CSoapFault(answer);
+            }
+            return methodResponse.Element(ns + (method + "Result"));
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ namespace TWS_V3WebSvc.Tests
             var application = _fixture.Admin.Call<V3.CApplication>("TWS_CreateApplication", "application", new V3.CApplication { Name = "App", ShortName = AdminFixture.Unique("APP") });
             var parameter = AdminFixture.Database.Save(new CParameter { Name = "Color", ApplicationGuid = application.Guid, DefaultValue = "blue" }).Result;
             AdminFixture.Database.Save(new CTargetedParameter { ParameterGuid = parameter.Guid, GuidWho = user.Guid, GuidWhoType = EGuidType.Contact, Value = "red" });
-            var queue = _fixture.Admin.Call<V3.CPhoneQueue>("TWS_CreatePhoneQueue", "phoneQueue", new V3.CPhoneQueue { Name = "Support", Domain = _fixture.Domain });
+            var queue = _fixture.Admin.Call<V3.CPhoneQueue>("TWS_CreatePhoneQueue", "phoneQueue", new V3.CPhoneQueue { Name = "Support", Domain = _fixture.Domain, Device = new V3.CDevice { Number = "8102" } });
             _authorizations.Call<int>("TWS_AddAuthorizedSomeoneToSomething", "guidSomeone", user.Guid, "guidSomeoneType", EGuidType.Contact, "guidSomething", application.Guid, "guidSomethingType", EGuidType.Application);
             _authorizations.Call<int>("TWS_AddAuthorizedSomeoneToSomething", "guidSomeone", _fixture.Domain.Guid, "guidSomeoneType", EGuidType.Domain, "guidSomething", queue.Guid, "guidSomethingType", EGuidType.PhoneQueue);
             var list = AdminFixture.Database.Save(new CContactsList { Name = "Friends", OwnerGuid = user.Guid, PeopleGuids = new List<string> { colleague.Guid } }).Result;
