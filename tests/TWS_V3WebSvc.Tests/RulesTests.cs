@@ -86,6 +86,8 @@ namespace TWS_V3WebSvc.Tests
 
             var rules = new V3.CRules("TWS-RUL", user.Guid);
             Assert.Equal(new[] { 1, 2, 3, 4 }, rules.Where(r => r.Name.StartsWith("rule ")).Select(r => r.Priority).Take(4));
+            var filters = new V3.CRuleFilterList(rules.Single(r => r.Guid == mondayMorning.Guid).IncludeContactsList);
+            Assert.Equal("01:StartsWith", V3.CRuleFilterList.ListDBToListCRuleContact(filters.DBList).Select(f => f.PhoneNumber + ":" + f.SearchType).Single());
             var monday = new DateTime(2026, 12, 7, 10, 0, 0);
             Func<DateTime, string, string> find = (time, number) => rules.FindTheRule(time, number, null, ENumMapNumberType.External, EDirectoryPhoneType.none, ECallDirectionType.Incoming, false).Guid;
             Assert.Equal(mondayMorning.Guid, find(monday, "0123"));
