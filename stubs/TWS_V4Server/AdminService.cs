@@ -111,7 +111,7 @@ namespace TWS_V4Server
         [OperationContract] int TWS_SaveLicenceFile(string content);
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class CAdminService : IAdminService
     {
         #region Helpers

@@ -17,7 +17,7 @@ namespace TWS_V4Server
         [OperationContract] CSyncResult[] TWS_GetSyncsResults();
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class CDirectoryService : IDirectoryService
     {
         /// <summary>

@@ -24,7 +24,7 @@ namespace TWS_V4Server
         [OperationContract] void TWS_StopPduTrace(string domainGuid, string protocol);
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class CToolkitService : IToolkitWebSvc
     {
         #region Helpers

@@ -13,7 +13,7 @@ namespace TWS_V4Server
         [OperationContract] CUserProfile TWS_GetMyProfile(string guidToken);
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall)]
     public class CUserService : IUserService
     {
         /// <summary>
