@@ -49,6 +49,15 @@ namespace TWS_Context
             return miniData.ToArray();
         }
 
+        /// <summary>
+        /// The guid of the application of that short name in the database, else the TWS application's fixed guid
+        /// </summary>
+        public string GetApplicationGuid(string shortName)
+        {
+            return CContext.Database.Queryable<CApplication>().Where(a => a.ShortName == shortName).Select(a => a.Guid).FirstOrDefault()
+                ?? CTwsApplicationsGuids.Get(shortName);
+        }
+
         private static CMiniData Mini(string guid, string name, EGuidType type)
         {
             return new CMiniData { Guid = guid, Name = name, Type = type };

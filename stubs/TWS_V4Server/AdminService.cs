@@ -495,7 +495,8 @@ namespace TWS_V4Server
 
         public CEmailConfiguration TWS_GetEmailConfigurationByApplicationShortName(string applicationShortName, string guidDomain)
         {
-            return ByDomain<CEmailConfiguration>(guidDomain).FirstOrDefault(e => e.ApplicationGuid == ApplicationGuid(applicationShortName));
+            var application = CContext.Controllers.Admin.GetApplicationGuid(applicationShortName);
+            return ByDomain<CEmailConfiguration>(guidDomain).FirstOrDefault(e => e.ApplicationGuid == application);
         }
 
         public CEmailConfiguration TWS_SaveEmailConfiguration(CEmailConfiguration emailConfiguration) { return Save(emailConfiguration); }
@@ -503,7 +504,8 @@ namespace TWS_V4Server
 
         public CBotsGroup TWS_GetBotsGroupByApplicationShortName(string applicationShortName, string guidDomain)
         {
-            return ByDomain<CBotsGroup>(guidDomain).FirstOrDefault(b => b.ApplicationGuid == ApplicationGuid(applicationShortName));
+            var application = CContext.Controllers.Admin.GetApplicationGuid(applicationShortName);
+            return ByDomain<CBotsGroup>(guidDomain).FirstOrDefault(b => b.ApplicationGuid == application);
         }
 
         public CBotsGroup TWS_SaveBotsGroup(CBotsGroup botsGroup) { return Save(botsGroup); }
@@ -520,15 +522,6 @@ namespace TWS_V4Server
         public CSmsProvider[] TWS_GetSmsProvidersByDomain(string guidDomain) { return ByDomain<CSmsProvider>(guidDomain); }
         public CSmsProvider TWS_SaveSmsProvider(CSmsProvider smsProvider) { return Save(smsProvider); }
         public int TWS_DeleteSmsProviders(string[] guidsSmsProviders) { return Delete<CSmsProvider>(guidsSmsProviders); }
-
-        /// <summary>
-        /// The application of that short name in the database (the TWS applications keep their fixed guids)
-        /// </summary>
-        private string ApplicationGuid(string applicationShortName)
-        {
-            var application = TWS_GetApplicationByShortName(applicationShortName);
-            return application == null ? CTwsApplicationsGuids.Get(applicationShortName) : application.Guid;
-        }
 
         #endregion
 

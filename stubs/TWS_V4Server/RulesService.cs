@@ -33,15 +33,9 @@ namespace TWS_V4Server
             return new CResult<CRule[]> { Ok = false, ErrorMessage = "TWS Rules : not the administrator's token, or no such admin rule" };
         }
 
-        private static string ApplicationGuid(string applicationShortName)
-        {
-            return CContext.Database.Queryable<CApplication>().Where(a => a.ShortName == applicationShortName).Select(a => a.Guid).FirstOrDefault()
-                ?? CTwsApplicationsGuids.Get(applicationShortName);
-        }
-
         private static List<CRule> AdminRules(string applicationShortName, string guidDomain)
         {
-            var application = ApplicationGuid(applicationShortName);
+            var application = CContext.Controllers.Admin.GetApplicationGuid(applicationShortName);
             return CContext.Database.Queryable<CRule>().Where(r => r.RuleType == ERuleType.Admin && r.DomainGuid == guidDomain && r.ApplicationGuid == application).ToList();
         }
 
@@ -73,7 +67,7 @@ namespace TWS_V4Server
             }
             whosGuid = whosGuid ?? new CMiniData[0];
             rule.RuleType = ERuleType.Admin;
-            rule.ApplicationGuid = ApplicationGuid(applicationShortName);
+            rule.ApplicationGuid = CContext.Controllers.Admin.GetApplicationGuid(applicationShortName);
             rule.WhosGuids = whosGuid.Select(w => w.Guid).ToList();
             rule.DomainGuid = rule.DomainGuid ?? whosGuid.Select(DomainOf).FirstOrDefault(d => d != null);
             return new CResult<CRule[]>(new[] { CContext.Database.Save(rule).Result });

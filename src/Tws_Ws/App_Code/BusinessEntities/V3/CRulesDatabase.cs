@@ -22,8 +22,7 @@ namespace V3
                 return EError.Error_NotFound;
             }
             var whos = new List<string>(user.GroupsGuids ?? new List<string>()) { user.Guid, user.DomainGuid };
-            var application = CContext.Database.Queryable<TWS_Database.CApplication>().Where(a => a.ShortName == appShortName).Select(a => a.Guid).FirstOrDefault()
-                ?? CTwsApplicationsGuids.Get(appShortName);
+            var application = CContext.Controllers.Admin.GetApplicationGuid(appShortName);
             var rules = CContext.Database.Queryable<TWS_Database.CRule>()
                 .Where(r => r.ApplicationGuid == application && r.WhosGuids != null && r.WhosGuids.Any(whos.Contains))
                 .OrderBy(r => r.Priority)
