@@ -4,6 +4,9 @@
 // doing their work on the TWS database through the project's own CContext.Database.
 using System;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
 using System.Threading;
 using TWS_Factory;
 
@@ -37,9 +40,57 @@ namespace TWS_V4Server
                 ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max
             };
             var host = new ServiceHost(service);
-            host.AddServiceEndpoint(contract, binding, new Uri("http://localhost:8000/" + path));
+            var endpoint = host.AddServiceEndpoint(contract, binding, new Uri("http://localhost:8000/" + path));
+            foreach (var operation in endpoint.Contract.Operations)
+            {
+                operation.Behaviors.Add(new CLockedFormatter());
+            }
             host.Open();
             return host;
+        }
+    }
+
+    /// <summary>
+    /// Mono's WCF fills each operation's cache of serializers without a lock, and fails when first calls of one
+    /// operation come at once: this formatter lets one call at a time read its request or write its reply.
+    /// </summary>
+    internal class CLockedFormatter : IOperationBehavior, IDispatchMessageFormatter
+    {
+        private IDispatchMessageFormatter _formatter;
+
+        public void ApplyDispatchBehavior(OperationDescription operationDescription, DispatchOperation dispatchOperation)
+        {
+            _formatter = dispatchOperation.Formatter;
+            dispatchOperation.Formatter = this;
+        }
+
+        public void DeserializeRequest(Message message, object[] parameters)
+        {
+            lock (this)
+            {
+                _formatter.DeserializeRequest(message, parameters);
+            }
+        }
+
+        public Message SerializeReply(MessageVersion messageVersion, object[] parameters, object result)
+        {
+            lock (this)
+            {
+                // the reply's body is written here, inside the lock, rather than when it is sent
+                return _formatter.SerializeReply(messageVersion, parameters, result).CreateBufferedCopy(int.MaxValue).CreateMessage();
+            }
+        }
+
+        public void AddBindingParameters(OperationDescription operationDescription, BindingParameterCollection bindingParameters)
+        {
+        }
+
+        public void ApplyClientBehavior(OperationDescription operationDescription, ClientOperation clientOperation)
+        {
+        }
+
+        public void Validate(OperationDescription operationDescription)
+        {
         }
     }
 }
