@@ -227,19 +227,15 @@ namespace TWS_V3WebSvc
             }
             else if (source is CContact && target is V3.CUser)
             {
-                var contact = (CContact)source;
-                ((V3.CUser)target).GsmPhone = contact.Phones == null ? null
-                    : contact.Phones.Where(p => p.Key != null && p.Key.StartsWith(EContactInfoKey.mobile)).Select(p => p.Value).FirstOrDefault();
+                ((V3.CUser)target).GsmPhone = PhoneOf((CContact)source, EContactInfoKey.mobile);
             }
             else if (source is CContact && target is V3.CContact)
             {
                 var contact = (CContact)source;
                 var person = (V3.CContact)target;
-                var phones = contact.Phones ?? new List<CContactInfo>();
-                Func<string, string> phone = key => phones.Where(p => p.Key != null && p.Key.StartsWith(key)).Select(p => p.Value).FirstOrDefault();
-                person.WorkPhone = phone(EContactInfoKey.work);
-                person.MobilePhone = phone(EContactInfoKey.mobile);
-                person.HomePhone = phone(EContactInfoKey.home);
+                person.WorkPhone = PhoneOf(contact, EContactInfoKey.work);
+                person.MobilePhone = PhoneOf(contact, EContactInfoKey.mobile);
+                person.HomePhone = PhoneOf(contact, EContactInfoKey.home);
                 person.DirectoryGuid = contact.DirectoryInfos == null ? null : contact.DirectoryInfos.DirectoryGuid;
             }
             else if (source is V3.CRule && target is CRule)
@@ -308,6 +304,14 @@ namespace TWS_V3WebSvc
             }
         }
 
+        /// <summary>
+        /// The contact's first phone whose key starts with that key (mobile, mobile2...), null when it has none
+        /// </summary>
+        private static string PhoneOf(CContact contact, string key)
+        {
+            return (contact.Phones ?? new List<CContactInfo>()).Where(p => p.Key != null && p.Key.StartsWith(key)).Select(p => p.Value).FirstOrDefault();
+        }
+
         private static object ValueOf(object obj, string name)
         {
             var property = Readable(obj.GetType(), name);
@@ -335,12 +339,7 @@ namespace TWS_V3WebSvc
 
         private static string GuidOf(object obj)
         {
-            if (obj == null)
-            {
-                return null;
-            }
-            var guid = Readable(obj.GetType(), "Guid");
-            return guid == null ? null : guid.GetValue(obj, null) as string;
+            return obj == null ? null : ValueOf(obj, "Guid") as string;
         }
 
         private static bool IsSimple(Type type)

@@ -34,8 +34,7 @@ namespace TWS_V4Server
         /// </summary>
         private static List<string> DevicesOf(string tokenGuid)
         {
-            var guidUser = CContext.Controllers.Tokens.GetUserGuidByToken(tokenGuid, true);
-            var user = CContext.Database.Queryable<CContact>().FirstOrDefault(c => guidUser != null && c.Guid == guidUser);
+            var user = CUserService.UserOf(tokenGuid);
             return user == null ? null : (user.Devices ?? new List<CDevice>()).Select(d => d.Number).ToList();
         }
 

@@ -17,13 +17,21 @@ namespace TWS_V4Server
     public class CUserService : IUserService
     {
         /// <summary>
+        /// The token's user, null for an unknown token
+        /// </summary>
+        internal static CContact UserOf(string guidToken)
+        {
+            var guidUser = CContext.Controllers.Tokens.GetUserGuidByToken(guidToken, true);
+            return CContext.Database.Queryable<CContact>().FirstOrDefault(c => guidUser != null && c.Guid == guidUser);
+        }
+
+        /// <summary>
         /// The token's user, the phone queues and the applications it is authorized to, and for each of those
         /// applications its parameters with the user's values (its own, else its domain's, else the default); null for an unknown token
         /// </summary>
         public CUserProfile TWS_GetMyProfile(string guidToken)
         {
-            var guidUser = CContext.Controllers.Tokens.GetUserGuidByToken(guidToken, true);
-            var user = CContext.Database.Queryable<CContact>().FirstOrDefault(c => guidUser != null && c.Guid == guidUser);
+            var user = UserOf(guidToken);
             if (user == null)
             {
                 return null;
