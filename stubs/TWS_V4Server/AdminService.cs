@@ -376,7 +376,15 @@ namespace TWS_V4Server
             return ByDomain<CDialingPlan>(guidDomain).FirstOrDefault();
         }
 
-        public CDialingPlan TWS_SaveDialingPlan(CDialingPlan dialingPlan) { return Save(dialingPlan); }
+        /// <summary>
+        /// Saves the plan as its domain's one dialing plan: the domain's plans of another guid are deleted
+        /// </summary>
+        public CDialingPlan TWS_SaveDialingPlan(CDialingPlan dialingPlan)
+        {
+            Delete<CDialingPlan>(ByDomain<CDialingPlan>(dialingPlan.DomainGuid).Where(dp => dp.Guid != dialingPlan.Guid).Select(dp => dp.Guid).ToArray());
+            return Save(dialingPlan);
+        }
+
         public int TWS_DeleteDialingPlans(string[] guidsDialingPlans) { return Delete<CDialingPlan>(guidsDialingPlans); }
 
         /// <summary>

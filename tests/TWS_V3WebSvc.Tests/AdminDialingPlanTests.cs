@@ -60,6 +60,8 @@ namespace TWS_V3WebSvc.Tests
             var created = _admin.Call<V3.CDialingPlan>("TWS_CreateDialingPlan", "dialingPlan", new V3.CDialingPlan { Domain = domain, InternalLength = 5 },
                 "dialingPlanRules", new[] { new V3.CDialingPlanRule { Guid = Guid.NewGuid().ToString(), Prefix = "9", Replacement = "", Direction = EDialingPlanRuleDirection.Outgoing } });
             Assert.Equal("9", created.DialingPlanRulesList.Single().Prefix);
+            Assert.Equal(created.Guid, _admin.Call<V3.CDialingPlan>("TWS_GetDialingPlanByDomain", "guidDomain", domain.Guid).Guid);
+            Assert.Equal("123", Normalize(domain.Guid, "9123", EDialingPlanRuleDirection.Outgoing));
             created.InternalLength = 6;
             _admin.Call<V3.CDialingPlan>("TWS_UpdateDialingPlan", "dialingPlan", created, "dialingPlanRules", created.DialingPlanRulesList);
             Assert.Equal(6, _admin.Call<V3.CDialingPlan>("TWS_GetDialingPlan", "guidDialingPlan", created.Guid).InternalLength);
