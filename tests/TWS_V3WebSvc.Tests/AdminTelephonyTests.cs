@@ -101,6 +101,9 @@ namespace TWS_V3WebSvc.Tests
             var csta = _admin.Call<V3.CPhoneQueue>("TWS_CreatePhoneQueue", "phoneQueue", new V3.CPhoneQueue { Name = "csta", Domain = _fixture.Domain, Device = new V3.CDevice { Number = "5002", Protocole = EProtocol.CSTA } });
             Assert.Contains(_admin.Call<V3.CPhoneQueue[]>("TWS_GetPhoneQueuesByProtocol", "guidDomain", _fixture.Domain.Guid, "protocol", 1), q => q.Guid == csta.Guid);
             Assert.DoesNotContain(_admin.Call<V3.CPhoneQueue[]>("TWS_GetPhoneQueuesByProtocol", "guidDomain", _fixture.Domain.Guid, "protocol", 0), q => q.Guid == csta.Guid);
+            var otherDomain = _admin.Call<V3.CDomain>("TWS_CreateDomain", "domain", new V3.CDomain { Name = AdminFixture.Unique("other"), Company = _fixture.Company });
+            var other = _admin.Call<V3.CPhoneQueue>("TWS_CreatePhoneQueue", "phoneQueue", new V3.CPhoneQueue { Name = "other", Domain = otherDomain, Device = new V3.CDevice { Number = "5003", Protocole = EProtocol.CSTA } });
+            Assert.DoesNotContain(_admin.Call<V3.CPhoneQueue[]>("TWS_GetPhoneQueuesByProtocol", "guidDomain", _fixture.Domain.Guid, "protocol", 1), q => q.Guid == other.Guid);
             Assert.Equal(1, _admin.Call<int>("TWS_DeletePhoneQueues", "guidsPhoneQueues", new[] { csta.Guid }));
         }
 
@@ -148,6 +151,7 @@ namespace TWS_V3WebSvc.Tests
             var created = _admin.Call<V3.CCollaborationServer[]>("TWS_GetCollaborationServerByDomainGuid", "guidDomain", _fixture.Domain.Guid).Single(c => c.ServerName == name);
             created.MsDomain = "domain.local";
             Assert.Equal(0, _admin.Call<int>("TWS_UpdateCollaborationServer", "collaborationServer", created));
+            Assert.Equal(-10, _admin.Call<int>("TWS_UpdateCollaborationServer"));
             Assert.Equal("domain.local", _admin.Call<V3.CCollaborationServer[]>("TWS_GetCollaborationServerByDomainGuid", "guidDomain", _fixture.Domain.Guid).Single(c => c.Guid == created.Guid).MsDomain);
             Assert.Equal(0, _admin.Call<int>("TWS_DeleteCollaborationServer", "guidCollaborationServer", created.Guid));
             Assert.DoesNotContain(_admin.Call<V3.CCollaborationServer[]>("TWS_GetCollaborationServerByDomainGuid", "guidDomain", _fixture.Domain.Guid), c => c.Guid == created.Guid);
@@ -161,6 +165,7 @@ namespace TWS_V3WebSvc.Tests
             var created = _admin.Call<V3.CMailServer[]>("TWS_GetMailServerByDomainGuid", "guidDomain", _fixture.Domain.Guid).Single(m => m.Name == name);
             created.Name = name + "-renamed";
             Assert.Equal(0, _admin.Call<int>("TWS_UpdateMailServer", "mailServer", created));
+            Assert.Equal(-10, _admin.Call<int>("TWS_UpdateMailServer"));
             Assert.Contains(_admin.Call<V3.CMailServer[]>("TWS_GetMailServerByDomainGuid", "guidDomain", _fixture.Domain.Guid), m => m.Guid == created.Guid && m.Name == name + "-renamed");
             Assert.Equal(0, _admin.Call<int>("TWS_DeleteMailServer", "guidMailServer", created.Guid));
             Assert.DoesNotContain(_admin.Call<V3.CMailServer[]>("TWS_GetMailServerByDomainGuid", "guidDomain", _fixture.Domain.Guid), m => m.Guid == created.Guid);

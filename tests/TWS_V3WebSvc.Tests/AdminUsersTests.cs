@@ -22,6 +22,10 @@ namespace TWS_V3WebSvc.Tests
             Assert.True(user.IsSuperUser);
             Assert.Equal(0, admin.Call<int>("TWS_KeepSessionAlive"));
             Assert.Null(admin.Call<V3.CAdminUser>("TWS_CheckAdminUser", "username", "admin", "password", "wrong"));
+            Assert.Null(admin.Call<V3.CUser>("TWS_GetUser", "guidUser", _fixture.CreateUser("Signed out", null).Guid));
+            Assert.Null(admin.Call<V3.CDomain>("TWS_GetDomain", "guidDomain", _fixture.Domain.Guid));
+            Assert.Null(admin.Call<V3.CDialingPlan>("TWS_GetDialingPlanByDomain", "guidDomain", _fixture.Domain.Guid));
+            Assert.Equal(-1, admin.Call<int>("TWS_InitDefaultData", "variant", "Neotone"));
             Assert.Equal(-1, admin.Call<int>("TWS_KeepSessionAlive"));
         }
 
@@ -46,6 +50,7 @@ namespace TWS_V3WebSvc.Tests
             _fixture.Admin.Call<V3.CAdminUser>("TWS_CreateAdminUser", "adminUser", new V3.CAdminUser { Username = username, Password = "secret" },
                 "companies", new[] { _fixture.Company });
             var other = _fixture.Admin.Call<V3.CCompany>("TWS_CreateCompany", "company", new V3.CCompany { Name = AdminFixture.Unique("other") });
+            var otherDomain = _fixture.Admin.Call<V3.CDomain>("TWS_CreateDomain", "domain", new V3.CDomain { Name = AdminFixture.Unique("other"), Company = other });
 
             var companyAdmin = AdminFixture.SignIn(username, "secret");
             Assert.Equal(0, companyAdmin.Call<int>("TWS_KeepSessionAlive"));
@@ -53,6 +58,9 @@ namespace TWS_V3WebSvc.Tests
             Assert.Null(companyAdmin.Call<V3.CCompany>("TWS_CreateCompany", "company", new V3.CCompany { Name = "refused" }));
             Assert.Equal(_fixture.Domain.Guid, companyAdmin.Call<V3.CDomain[]>("TWS_GetDomainsByCompany", "guidCompany", _fixture.Company.Guid).Single().Guid);
             Assert.Null(companyAdmin.Call<V3.CDomain[]>("TWS_GetDomainsByCompany", "guidCompany", other.Guid));
+            Assert.NotNull(companyAdmin.Call<V3.CDomain>("TWS_GetDomain", "guidDomain", _fixture.Domain.Guid));
+            Assert.Null(companyAdmin.Call<V3.CDomain>("TWS_GetDomain", "guidDomain", otherDomain.Guid));
+            Assert.Equal(-1, companyAdmin.Call<int>("TWS_InitDefaultData", "variant", "Neotone"));
             Assert.NotNull(companyAdmin.Call<V3.CUser[]>("TWS_GetAllUsersByDomain", "guidDomain", _fixture.Domain.Guid));
         }
     }

@@ -105,6 +105,7 @@ namespace TWS_V3WebSvc
 		{
 			try
 			{
+				checkAuthentication(true);
 				return _adminClient.TWS_InitDefaultData(variant == "Aastra" ? ETwsVariant.Aastra : ETwsVariant.Neotone);
 			}
 			catch (Exception ex)
@@ -355,6 +356,7 @@ namespace TWS_V3WebSvc
 		{
 			try
 			{
+				checkAuthentication();
 				CContact user_V4 = CContext.Database.Queryable<CContact>().FirstOrDefault(c => c.Guid == guidUser);
 				V3.CUser user = this._dataConverter.FromV4ToV3<V3.CUser>(user_V4);
 				return user;
@@ -916,6 +918,7 @@ namespace TWS_V3WebSvc
 		{
 			try
 			{
+				checkAuthentication(guidDomain);
 				CDomain domain_V4 = CContext.Database.Queryable<CDomain>().FirstOrDefault(d => d.Guid == guidDomain);
 				V3.CDomain domain = this._dataConverter.FromV4ToV3<V3.CDomain>(domain_V4);
 				return domain;
@@ -2057,6 +2060,7 @@ namespace TWS_V3WebSvc
 		{
 			try
 			{
+				checkAuthentication(guidDomain);
 				CDialingPlan dialingPlan_V4 = this._adminClient.TWS_GetDialingPlanByDomain(guidDomain);
 				V3.CDialingPlan dialingPlan = this._dataConverter.FromV4ToV3<V3.CDialingPlan>(dialingPlan_V4);
 				return dialingPlan;
@@ -2315,7 +2319,7 @@ namespace TWS_V3WebSvc
 					protocolEnum = EProtocol.CSTA;
 				}
 				phoneQueues_V4 = CContext.Database.Queryable<CPhoneQueue>()
-					.Where(pq => pq.Device.Protocole == protocolEnum)
+					.Where(pq => pq.DomainGuid == guidDomain && pq.Device.Protocole == protocolEnum)
 					.ToArray();
 				V3.CPhoneQueue[] phoneQueues = this._dataConverter.FromV4ToV3<V3.CPhoneQueue>(phoneQueues_V4);
 				return phoneQueues;
@@ -2701,8 +2705,7 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication();
-				TWS_CreateCollaborationServeur(collaborationServer);
-				return 0;
+				return TWS_CreateCollaborationServeur(collaborationServer);
 			}
 			catch (Exception ex)
 			{
@@ -2772,8 +2775,7 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication();
-				TWS_CreateMailServeur(mailServer);
-				return 0;
+				return TWS_CreateMailServeur(mailServer);
 			}
 			catch (Exception ex)
 			{
@@ -2844,8 +2846,7 @@ namespace TWS_V3WebSvc
 			{
 				checkAuthentication();
 				importUsersParameter.ImportUsersOptions = importUsersOptions;
-				TWS_CreateImportUsersParameter(importUsersParameter, importUsersOptions);
-				return 0;
+				return TWS_CreateImportUsersParameter(importUsersParameter, importUsersOptions);
 			}
 			catch (Exception ex)
 			{
