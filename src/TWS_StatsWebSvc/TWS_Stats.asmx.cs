@@ -63,6 +63,7 @@ namespace TWS_StatsWebSvc
             try
             {
                 string serverPath = Server.MapPath("Database");
+                fileName = Path.GetFileName(fileName);
                 String appPath = HttpContext.Current.Request.ApplicationPath;
                 // Add BOM Byte Order Mark to retain UTF8
                 Byte[] bom = new UTF8Encoding(true).GetPreamble();
@@ -96,7 +97,7 @@ namespace TWS_StatsWebSvc
             try
             {
                 string serverPath = Server.MapPath("Database");
-                File.Delete(Path.Combine(serverPath, fileName));
+                File.Delete(Path.Combine(serverPath, Path.GetFileName(fileName)));
                 return 0;
             }
             catch (Exception e)

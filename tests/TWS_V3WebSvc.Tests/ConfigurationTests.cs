@@ -16,6 +16,7 @@ namespace TWS_V3WebSvc.Tests
             Assert.Contains("<menu>", _client.Call<string>("TWS_GetAdminMenu"));
             Assert.Contains("<alert>", _client.Call<string>("TWS_GetAlerterContent", "xmlFile", "alert.xml"));
             Assert.Throws<CSoapFault>(() => _client.Call<string>("TWS_GetAlerterContent", "xmlFile", "missing.xml"));
+            Assert.Throws<CSoapFault>(() => _client.Call<string>("TWS_GetAlerterContent", "xmlFile", "../version.xml"));
         }
     }
 }

@@ -73,6 +73,17 @@ namespace TWS_V3WebSvc.Tests
             Assert.Equal("day;calls\n2026-01-05;2", new StreamReader(WebRequest.Create(address).GetResponse().GetResponseStream()).ReadToEnd());
             Assert.Equal(0, _stats.Call<int>("TWS_DeleteFile", "fileName", name));
             Assert.Equal(HttpStatusCode.NotFound, Assert.Throws<WebException>(() => WebRequest.Create(address).GetResponse()).Response is HttpWebResponse r ? r.StatusCode : 0);
+
+            Assert.EndsWith("/Database/" + name, _stats.Call<string>("TWS_GetStatsInFile", "fileName", "../" + name, "content", "kept in Database"));
+            using (var reader = new StreamReader(WebRequest.Create(address).GetResponse().GetResponseStream()))
+            {
+                Assert.Equal("kept in Database", reader.ReadToEnd());
+            }
+            Assert.Equal(0, _stats.Call<int>("TWS_DeleteFile", "fileName", "../" + name));
+            using (var missing = (HttpWebResponse)Assert.Throws<WebException>(() => WebRequest.Create(address).GetResponse()).Response)
+            {
+                Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
+            }
         }
 
         [Fact]

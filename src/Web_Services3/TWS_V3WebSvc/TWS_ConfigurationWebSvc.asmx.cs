@@ -61,7 +61,7 @@ namespace TWS_V3WebSvc
         [WebMethod]
         public string TWS_GetAlerterContent(string xmlFile)
         {
-            var path = CContext.ConfigPath + Path.DirectorySeparatorChar + "TWS_Alerter" + Path.DirectorySeparatorChar + xmlFile;
+            var path = CContext.ConfigPath + Path.DirectorySeparatorChar + "TWS_Alerter" + Path.DirectorySeparatorChar + Path.GetFileName(xmlFile);
             return File.ReadAllText(path);
         }
 
