@@ -47,7 +47,7 @@ namespace TWS_Context
 
         public CContact GetPersonForAdmin(string guidDomain, string guidPerson)
         {
-            return People(c => c.Guid == guidPerson).FirstOrDefault();
+            return People(c => c.Guid == guidPerson && (string.IsNullOrEmpty(guidDomain) || c.DomainGuid == guidDomain)).FirstOrDefault();
         }
 
         /// <summary>

@@ -12,6 +12,11 @@ namespace TWS_Context
         #region Properties
 
         /// <summary>
+        /// How long a token stays valid after its delivery
+        /// </summary>
+        public static readonly TimeSpan Validity = TimeSpan.FromHours(24);
+
+        /// <summary>
         /// The administrator's token, made once for the installation and kept as its parameter AdminToken
         /// </summary>
         public string ADMIN_TOKEN
@@ -48,11 +53,11 @@ namespace TWS_Context
         }
 
         /// <summary>
-        /// The guid of the token's user, null for an unknown token
+        /// The guid of the token's user, null for an unknown token (or, when its validity is checked, an expired one)
         /// </summary>
         public string GetUserGuidByToken(string guidToken, bool checkValidity)
         {
-            return CContext.Database.Queryable<CToken>().Where(t => t.Guid == guidToken).Select(t => t.UserGuid).FirstOrDefault();
+            return CContext.Database.Queryable<CToken>().Where(t => t.Guid == guidToken && (!checkValidity || DateTime.Now - t.DeliveryTime < Validity)).Select(t => t.UserGuid).FirstOrDefault();
         }
 
         #endregion

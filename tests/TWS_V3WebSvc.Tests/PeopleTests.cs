@@ -137,6 +137,9 @@ namespace TWS_V3WebSvc.Tests
             Assert.Equal(application.Guid, profile.AuthorizedApplications.Single().Guid);
             Assert.Equal("red", profile.MiniParameters.Single().MiniParameters.Single(p => p.Name == "Color").Value);
             Assert.Null(_preferences.Call<V3.CUserProfile>("TWS_GetUserProfileByToken", "guidToken", "unknown"));
+            var expired = AdminFixture.Database.Save(new CToken { UserGuid = user.Guid, DeliveryTime = System.DateTime.Now.AddDays(-2) }).Result;
+            Assert.Null(_preferences.Call<V3.CUserProfile>("TWS_GetUserProfileByToken", "guidToken", expired.Guid));
+            Assert.Empty(_preferences.Call<V3.CContactsList[]>("TWS_GetContactsListsNameByUser", "guidToken", expired.Guid));
 
             Assert.Equal("Friends", _preferences.Call<V3.CContactsList[]>("TWS_GetContactsListsNameByUser", "guidToken", token).Single().Name);
             Assert.Empty(_preferences.Call<V3.CContactsList[]>("TWS_GetContactsListsNameByUser", "guidToken", "unknown"));

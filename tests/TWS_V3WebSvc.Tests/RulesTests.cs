@@ -104,6 +104,18 @@ namespace TWS_V3WebSvc.Tests
             Assert.Equal(EError.Error_NotAllowed, rules.RuleAdminRemove(excluding.Guid));
             Assert.Equal(EError.Error_None, rules.RuleRemove(excluding.Guid));
             Assert.Equal(new[] { 3, 4 }, new V3.CRules("TWS-RUL", user.Guid).Where(r => r.Name.StartsWith("rule ")).Select(r => r.Priority));
+
+            var night = new V3.CRule { ActivationState = ERuleActivationState.Enabled, StartTime = "22:00", EndTime = "06:00" };
+            Assert.Equal(new[] { true, true, false, false }, new[] { 23, 5, 6, 12 }.Select(hour => night.IsApplicable(user.Guid, monday.Date.AddHours(hour), "0123", null,
+                ENumMapNumberType.External, EDirectoryPhoneType.none, ECallDirectionType.Incoming, false)));
+
+            var otherDomain = _fixture.Admin.Call<V3.CDomain>("TWS_CreateDomain", "domain", new V3.CDomain { Name = AdminFixture.Unique("other"), Company = _fixture.Company });
+            Func<string, CContact> person = guidDomain => new CDataConverter().FromV3ToV4<CRule>(new V3.CRule
+            {
+                IncludeContactsList = new[] { new V3.CRuleContacts { ContactType = ERuleContactType.PERSON, ContactGuid = user.Guid, DomainGuid = guidDomain } }
+            }).Filters.Single().Person;
+            Assert.Equal(user.Guid, person(_fixture.Domain.Guid).Guid);
+            Assert.Null(person(otherDomain.Guid));
         }
     }
 }

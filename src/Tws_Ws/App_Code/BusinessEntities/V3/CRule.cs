@@ -134,7 +134,10 @@ namespace V3
                 return false;
             }
             var time = dt.ToString("HH:mm");
-            if ((!string.IsNullOrWhiteSpace(StartTime) && string.CompareOrdinal(time, StartTime) < 0) || (!string.IsNullOrWhiteSpace(EndTime) && string.CompareOrdinal(time, EndTime) >= 0))
+            var beforeStart = !string.IsNullOrWhiteSpace(StartTime) && string.CompareOrdinal(time, StartTime) < 0;
+            var afterEnd = !string.IsNullOrWhiteSpace(EndTime) && string.CompareOrdinal(time, EndTime) >= 0;
+            // hours that span midnight (start after end) admit the times after the start or before the end
+            if (!string.IsNullOrWhiteSpace(EndTime) && string.CompareOrdinal(StartTime, EndTime) > 0 ? beforeStart && afterEnd : beforeStart || afterEnd)
             {
                 return false;
             }
