@@ -1,4 +1,7 @@
+using System;
 using System.Configuration;
+using System.Linq;
+using System.ServiceModel;
 using TWS_Context;
 
 namespace TWS_Factory
@@ -25,6 +28,24 @@ namespace TWS_Factory
                     return;
                 }
                 CContext.Init(ConfigurationManager.ConnectionStrings["TWS"].ConnectionString);
+            }
+        }
+
+        /// <summary>
+        /// Closes the clients of the V4 server that a web service made, aborting one that cannot close
+        /// </summary>
+        public static void Release(params ICommunicationObject[] clients)
+        {
+            foreach (var client in clients.Where(c => c != null))
+            {
+                try
+                {
+                    client.Close();
+                }
+                catch (Exception)
+                {
+                    client.Abort();
+                }
             }
         }
 

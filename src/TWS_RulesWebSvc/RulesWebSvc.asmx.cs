@@ -53,6 +53,15 @@ namespace TWS_V3WebSvc
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CFactory.Release(_rulesClient);
+            }
+            base.Dispose(disposing);
+        }
+
         private V3.CRules GetAdminRules(String domainGuid, Boolean useCache)
         {
             var result = _rulesClient.TWS_GetAdminRules("TWS-RUL", ADMIN_TOKEN, domainGuid);

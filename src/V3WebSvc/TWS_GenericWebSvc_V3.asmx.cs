@@ -57,6 +57,15 @@ namespace TWS_V3WebSvc
 		    }
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				CFactory.Release(_adminClient, _directoryClient);
+			}
+			base.Dispose(disposing);
+		}
+
         [WebMethod(Description = "TWS_Directory - Fill or update a directory content")]
         public int TWS_UpdateDirectoryContent(string directoryGuid)
         {

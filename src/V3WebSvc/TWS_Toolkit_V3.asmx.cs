@@ -63,6 +63,15 @@ namespace TWS_V3WebSvc
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CFactory.Release(_toolkitClient);
+            }
+            base.Dispose(disposing);
+        }
+
         [WebMethod]
         public int TWS_MakeCall(string tokenGuid, string szDevice, string szTo)
         {

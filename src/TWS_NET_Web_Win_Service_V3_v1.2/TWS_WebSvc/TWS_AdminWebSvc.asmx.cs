@@ -61,6 +61,15 @@ namespace TWS_V3WebSvc
 			}
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				CFactory.Release(_adminClient);
+			}
+			base.Dispose(disposing);
+		}
+
 		#region Security
 
 		[WebMethod(EnableSession = true)]

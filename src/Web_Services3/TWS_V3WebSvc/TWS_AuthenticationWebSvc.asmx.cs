@@ -42,6 +42,15 @@ namespace TWS_V3WebSvc
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CFactory.Release(_userClient, _userClientAuth);
+            }
+            base.Dispose(disposing);
+        }
+
         [WebMethod]
         public MiniToken TWS_GetMyToken(string username, string password)
         {

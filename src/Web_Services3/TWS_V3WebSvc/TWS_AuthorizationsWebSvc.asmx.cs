@@ -51,6 +51,15 @@ namespace TWS_V3WebSvc
             _dataConverter = new CDataConverter();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CFactory.Release(_adminClient);
+            }
+            base.Dispose(disposing);
+        }
+
         #region PUBLIC METHODS
 
         [WebMethod(Description = "Get all authorizations")]

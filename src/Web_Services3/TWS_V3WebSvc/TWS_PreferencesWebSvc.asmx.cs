@@ -51,6 +51,15 @@ namespace TWS_V3WebSvc
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CFactory.Release(_userClient);
+            }
+            base.Dispose(disposing);
+        }
+
         [WebMethod]
         public V3.CUserProfile TWS_GetUserProfileByToken(string guidToken)
         {
