@@ -165,9 +165,15 @@ namespace TWS_V3WebSvc
                             CImpersonate.ImpersonateValidUser()
                         )
                         {
-                            sv.Start();
-                            sv.Refresh();
-                            CImpersonate.UndoImpersonation();
+                            try
+                            {
+                                sv.Start();
+                                sv.Refresh();
+                            }
+                            finally
+                            {
+                                CImpersonate.UndoImpersonation();
+                            }
                         }
                     }
 			    }
@@ -196,9 +202,15 @@ namespace TWS_V3WebSvc
                             CImpersonate.ImpersonateValidUser()
                         )
                         {
-                            sv.Stop();
-                            sv.Refresh();
-                            CImpersonate.UndoImpersonation();
+                            try
+                            {
+                                sv.Stop();
+                                sv.Refresh();
+                            }
+                            finally
+                            {
+                                CImpersonate.UndoImpersonation();
+                            }
                         }
                     }
 			    }

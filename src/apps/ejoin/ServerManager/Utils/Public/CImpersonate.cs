@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
@@ -13,6 +14,7 @@ namespace TWS_V3WebSvc
         public const int LOGON32_PROVIDER_DEFAULT = 0;
 
         public static WindowsImpersonationContext impersonationContext;
+        private static WindowsIdentity impersonationIdentity;
 
         [DllImport("advapi32.dll", CharSet = CharSet.Auto)]
         public static extern int LogonUser(
@@ -28,6 +30,9 @@ namespace TWS_V3WebSvc
             IntPtr hToken,
             int impersonationLevel,
             ref IntPtr hNewToken);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool CloseHandle(IntPtr hObject);
 
         // a appeler pour avoir les droits d'administration ex : dans le scheduler.
         // retourne true si la connexion a réussit et false sinon. 
@@ -50,14 +55,14 @@ namespace TWS_V3WebSvc
         //specifique a chaque installation, la politique de securite a definir en fonction du client, on peut le recuperer via SetValidUser(username,pswd) une fois la connexion reussit
         public static bool ImpersonateValidUser(string userName, string domain, string password)
         {
+            IntPtr token = IntPtr.Zero;
+            IntPtr tokenDuplicate = IntPtr.Zero;
             try
             {
                 WindowsIdentity tempWindowsIdentity;
-                IntPtr token = IntPtr.Zero;
-                IntPtr tokenDuplicate = IntPtr.Zero;
 
                 //Impersonate to any valid user as template
-                string pass = CHelps.Uncrypt(password, "<encryption-key>");
+                string pass = CHelps.Uncrypt(password, ConfigurationManager.AppSettings["ImpersonateKey"]);
                 if (LogonUser(userName, domain, pass, LOGON32_LOGON_INTERACTIVE,
                         LOGON32_PROVIDER_DEFAULT, ref token) != 0)
                 {
@@ -65,6 +70,7 @@ namespace TWS_V3WebSvc
                     {
                         tempWindowsIdentity = new WindowsIdentity(tokenDuplicate);
                         impersonationContext = tempWindowsIdentity.Impersonate();
+                        impersonationIdentity = tempWindowsIdentity;
                         if (impersonationContext != null)
                         {
                             return true;
@@ -80,6 +86,17 @@ namespace TWS_V3WebSvc
                 CLogger.Error(ex);
                 return false;
             }
+            finally
+            {
+                if (token != IntPtr.Zero)
+                {
+                    CloseHandle(token);
+                }
+                if (tokenDuplicate != IntPtr.Zero)
+                {
+                    CloseHandle(tokenDuplicate);
+                }
+            }
         }
 
         //rend les droits de l'utilisateur initial
@@ -88,6 +105,7 @@ namespace TWS_V3WebSvc
             try
             {
                 impersonationContext.Undo();
+                impersonationIdentity.Dispose();
             }
             catch (Exception ex)
             {
