@@ -1,6 +1,6 @@
 namespace TWS_Database
 {
-    // V4 classes that the service contracts name and that no V3 job carries: kept empty.
+    // V4 classes that the service contracts name and that no V3 web method carries: kept empty.
     public class CProfile { }
     public class CUserPhone { }
     public class CUserPresence { }

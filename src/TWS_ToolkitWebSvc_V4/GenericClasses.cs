@@ -1,5 +1,5 @@
 namespace TWS_ToolkitWebSvc_V4 {
-    // Classes that IToolkitWebSvc names and that no V3 job carries: kept empty.
+    // Classes that IToolkitWebSvc names and that no V3 web method carries: kept empty.
     [System.Runtime.Serialization.DataContractAttribute(Name="CGenericEvent", Namespace="http://schemas.datacontract.org/2004/07/Telvirex.TWS.GenericClass")]
     public class CGenericEvent { }
     

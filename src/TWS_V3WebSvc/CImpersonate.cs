@@ -114,7 +114,7 @@ namespace TWS_V3WebSvc
         }
 
         /// <summary>
-        /// utilisÃ© lors de l'installation pour memoriser un utilisateur ayant tous les droits
+        /// utilisé lors de l'installation pour memoriser un utilisateur ayant tous les droits
         /// </summary>
         /// <param name="userName"></param>
         /// <param name="password"></param>
@@ -131,7 +131,7 @@ namespace TWS_V3WebSvc
         }
 
         /// <summary>
-        /// utilisÃ© lors de l'installation pour memoriser un utilisateur ayant tous les droits
+        /// utilisé lors de l'installation pour memoriser un utilisateur ayant tous les droits
         /// </summary>
         /// <param name="userName"></param>
         /// <param name="password"></param>
