@@ -91,7 +91,7 @@ namespace TWS_Context
         /// A new directory of that server type with its default settings: the server's usual port, and for the
         /// LDAP servers the usual attributes of the contacts' fields
         /// </summary>
-        public CDirectory GetDiretoryTemplate(EDirectoryServerType serverType)
+        public CDirectory GetDirectoryTemplate(EDirectoryServerType serverType)
         {
             var ports = new Dictionary<EDirectoryServerType, int>
             {

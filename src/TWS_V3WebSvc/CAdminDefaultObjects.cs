@@ -161,9 +161,9 @@ namespace TWS_V3WebSvc
             connectorExchange.ConnectionString = "http://server/public/";
             connectorExchange.ContactField = CField;
 
-            CDirectoryConnector connectorExchange1 = new CDirectoryConnector();
-            connectorExchange1.ConnectionString = "http://server/exchange/";
-            connectorExchange1.ContactField = CField;
+            CDirectoryConnector connectorExchangePrivate = new CDirectoryConnector();
+            connectorExchangePrivate.ConnectionString = "http://server/exchange/";
+            connectorExchangePrivate.ContactField = CField;
 
             CDirectoryConnector connectorAscotel = new CDirectoryConnector();
             connectorAscotel.Port = 1116;
@@ -342,7 +342,7 @@ namespace TWS_V3WebSvc
                     connector = connectorExchange;
                     break;
                 case "EXCHANGE_PRIVATE":
-                    connector = connectorExchange1;
+                    connector = connectorExchangePrivate;
                     break;
                 case "EXCHANGE_SAMPLE":
                     connector = connectorExchange; 
@@ -350,7 +350,7 @@ namespace TWS_V3WebSvc
                 case "EXCHANGE2010_TWS":
                 case "EXCHANGE2010_PRIVATE":
                 case "EXCHANGE2010_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_Exchange_2010));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_Exchange_2010));
                     if (parameter == "EXCHANGE2010_PRIVATE")
                     {
                         connector.DirectoryType = EDirectoryType.DirectoryType_Private;
@@ -363,17 +363,17 @@ namespace TWS_V3WebSvc
                 case "LDAP_TWS":
                 case "LDAP_PRIVATE":
                 case "LDAP_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_LDAP));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_LDAP));
                     break;
                 case "ODBC_TWS":
                 case "ODBC_PRIVATE":
                 case "ODBC_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_ODBC));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_ODBC));
                     break;
                 case "SQL_TWS":
                 case "SQL_PRIVATE":
                 case "SQL_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_SQLServer));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_SQLServer));
                     break;
                 case "ASCOTEL_TWS":
                     connector = connectorAscotel;
@@ -396,17 +396,17 @@ namespace TWS_V3WebSvc
                 case "A5000_INT_TWS":
                 case "A5000_INT_PRIVATE":
                 case "A5000_INT_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_Intelligate_Internal));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_Intelligate_Internal));
                     break;
                 case "A5000_EXT_TWS":
                 case "A5000_EXT_PRIVATE":
                 case "A5000_EXT_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_Intelligate_External));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_Intelligate_External));
                     break;
                  case "AD_TWS":
                 case "AD_PRIVATE":
                 case "AD_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_LDAP_ActiveDirectory));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_LDAP_ActiveDirectory));
                     break;
                 case "SALESFORCE_TWS":
                     connector = connectorSalesForce;
@@ -458,22 +458,22 @@ namespace TWS_V3WebSvc
                 case "GOOGLEAPPS_TWS":
                 case "GOOGLEAPPS_PRIVATE":
                 case "GOOGLEAPPS_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_GoogleApps));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_GoogleApps));
                     break;
                 case "ZIMBRA_TWS":
                 case "ZIMBRA_PRIVATE":
                 case "ZIMBRA_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_Zimbra));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_Zimbra));
                     break;
                 case "OUTLOOK_TWS":
                 case "OUTLOOK_PRIVATE":
                 case "OUTLOOK_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_Outlook));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_Outlook));
                     break;
                 case "CARDDAV_TWS":
                 case "CARDDAV_PRIVATE":
                 case "CARDDAV_SAMPLE":
-                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDiretoryTemplate(EDirectoryServerType.DirectoryServerType_CardDav));
+                    connector = converter.FromV4ToV3<CDirectoryConnector>(CContext.Controllers.Contacts.GetDirectoryTemplate(EDirectoryServerType.DirectoryServerType_CardDav));
                     break;
             }
             if (connector!=null && connector.ContactField!=null)

@@ -206,7 +206,7 @@ namespace TWS_V3WebSvc
 
             int partieEntiere;
             EPresenceType instantType = EPresenceType.service_none;
-            partieEntiere = Convert.ToInt32(instant / 10);
+            partieEntiere = instant / 10;
 
             switch (partieEntiere)
             {
@@ -229,8 +229,8 @@ namespace TWS_V3WebSvc
             {
                 instant = 0;
             }
-            partieEntiere = Convert.ToInt32(instant / 10);
-            partieDecimale = Convert.ToInt32(instant % 10);
+            partieEntiere = instant / 10;
+            partieDecimale = instant % 10;
 
             switch (partieEntiere)
             {
@@ -321,7 +321,7 @@ namespace TWS_V3WebSvc
 
         public static U CopyObject<U, T>(T obj) where T : class
         {
-            U NewT = (U)Activator.CreateInstance(typeof(U));
+            U copy = (U)Activator.CreateInstance(typeof(U));
 
             var properties = obj.GetType().GetProperties();
 
@@ -332,12 +332,12 @@ namespace TWS_V3WebSvc
                     value = pi.GetValue(obj, null);
 
                     // Set the value of the property
-                    var pis = NewT.GetType().GetProperties();
+                    var pis = copy.GetType().GetProperties();
                     var prop = pis.SingleOrDefault(u => u.Name == pi.Name);
                     if (prop != null)
                     {
                         try {
-                            prop.SetValue(NewT, value, null);
+                            prop.SetValue(copy, value, null);
                         } catch {;}
                     }
                 } catch { ;}
@@ -349,20 +349,20 @@ namespace TWS_V3WebSvc
                 var value = fi.GetValue(obj);
 
                 // Now get field of the same name in the target object
-                var fis = NewT.GetType().GetFields();
+                var fis = copy.GetType().GetFields();
                 var targetField = fis.SingleOrDefault(u => u.Name == fi.Name);
                 if (targetField != null)
                 {
                     // Set the value of the property
                     try
                     {
-                        targetField.SetValue(NewT, value);
+                        targetField.SetValue(copy, value);
                     }
                     catch { ;}
                 }
             }
 
-            return NewT;
+            return copy;
         }
 
         #endregion

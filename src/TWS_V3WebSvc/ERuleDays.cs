@@ -1,18 +1,3 @@
-using System.Runtime.Serialization.Json;
-using System.Web;
-using System.ServiceModel.Web;
-using System.ServiceModel.Activation;
-using System.ServiceProcess;
-using System.Security.Principal;
-using System.IdentityModel.Claims;
-using TWS_Database;
-using TWS_Logger;
-using TWS_Stats;
-using TWS_Constants;
-using TWS_Context;
-using TWS_Factory;
-using System.ServiceModel;
-
 namespace TWS_V3WebSvc
 {
     public enum ERuleDays

@@ -42,8 +42,7 @@ namespace TWS_V3WebSvc
 				foreach (System.ServiceModel.Description.OperationDescription op in this._adminClient.Endpoint.Contract.Operations)
 				{
 					System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior =
-					op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>()
-					as System.ServiceModel.Description.DataContractSerializerOperationBehavior;
+					op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
 					if (dataContractBehavior != null)
 					{
 						dataContractBehavior.MaxItemsInObjectGraph = int.MaxValue;
@@ -95,8 +94,7 @@ namespace TWS_V3WebSvc
 		{
 			try
 			{
-				object obj = CAdminDefaultObjects.Get(typeName, parameter, guidDomain);
-				return obj;
+				return CAdminDefaultObjects.Get(typeName, parameter, guidDomain);
 			}
 			catch (Exception ex)
 			{
@@ -2575,8 +2573,8 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication(guidDomain);
-				CBotsGroup botsGroup_4 = this._adminClient.TWS_GetBotsGroupByApplicationShortName(applicationShortName, guidDomain);
-				V3.CBotsGroup botsGroup = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroup_4);
+				CBotsGroup botsGroup_V4 = this._adminClient.TWS_GetBotsGroupByApplicationShortName(applicationShortName, guidDomain);
+				V3.CBotsGroup botsGroup = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroup_V4);
 				return botsGroup;
 			}
 			catch (Exception ex)
@@ -2593,9 +2591,9 @@ namespace TWS_V3WebSvc
 			{
 				checkAuthentication();
 				botsGroup.DevicesList = devices;
-				CBotsGroup botsGroup_4 = this._dataConverter.FromV3ToV4<CBotsGroup>(botsGroup);
-				botsGroup_4 = this._adminClient.TWS_SaveBotsGroup(botsGroup_4);
-				botsGroup = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroup_4);
+				CBotsGroup botsGroup_V4 = this._dataConverter.FromV3ToV4<CBotsGroup>(botsGroup);
+				botsGroup_V4 = this._adminClient.TWS_SaveBotsGroup(botsGroup_V4);
+				botsGroup = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroup_V4);
 				return botsGroup;
 			}
 			catch (Exception ex)
@@ -2611,8 +2609,8 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication();
-				CBotsGroup botsGroup_4 = CContext.Database.Queryable<CBotsGroup>().FirstOrDefault(bg => bg.Guid == guidBotsGroup);
-				V3.CBotsGroup botsGroup = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroup_4);
+				CBotsGroup botsGroup_V4 = CContext.Database.Queryable<CBotsGroup>().FirstOrDefault(bg => bg.Guid == guidBotsGroup);
+				V3.CBotsGroup botsGroup = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroup_V4);
 				return botsGroup;
 			}
 			catch (Exception ex)
@@ -2659,8 +2657,8 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication(guidDomain);
-				CBotsGroup[] botsGroups_4 = CContext.Database.Queryable<CBotsGroup>().Where(bg => bg.DomainGuid == guidDomain).ToArray();
-				V3.CBotsGroup[] botsGroups = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroups_4);
+				CBotsGroup[] botsGroups_V4 = CContext.Database.Queryable<CBotsGroup>().Where(bg => bg.DomainGuid == guidDomain).ToArray();
+				V3.CBotsGroup[] botsGroups = this._dataConverter.FromV4ToV3<V3.CBotsGroup>(botsGroups_V4);
 				return botsGroups;
 			}
 			catch (Exception ex)
@@ -2680,8 +2678,8 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication(guidDomain);
-				CCollaborationServer[] collaborationServer_4 = this._adminClient.TWS_GetCollaborationServersByDomain(guidDomain);
-				V3.CCollaborationServer[] collaborationServer = this._dataConverter.FromV4ToV3<V3.CCollaborationServer>(collaborationServer_4);
+				CCollaborationServer[] collaborationServer_V4 = this._adminClient.TWS_GetCollaborationServersByDomain(guidDomain);
+				V3.CCollaborationServer[] collaborationServer = this._dataConverter.FromV4ToV3<V3.CCollaborationServer>(collaborationServer_V4);
 				return collaborationServer;
 			}
 			catch (Exception ex)
@@ -2697,8 +2695,8 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication();
-				CCollaborationServer collaborationServer_4 = this._dataConverter.FromV3ToV4<CCollaborationServer>(collaborationServeur);
-				collaborationServer_4 = this._adminClient.TWS_SaveCollaborationServer(collaborationServer_4);
+				CCollaborationServer collaborationServer_V4 = this._dataConverter.FromV3ToV4<CCollaborationServer>(collaborationServeur);
+				collaborationServer_V4 = this._adminClient.TWS_SaveCollaborationServer(collaborationServer_V4);
 				return 0;
 			}
 			catch (Exception ex)
@@ -2749,8 +2747,8 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication(guidDomain);
-				CMailServer[] mailServer_4 = this._adminClient.TWS_GetMailServersByDomain(guidDomain);
-				V3.CMailServer[] mailServer = this._dataConverter.FromV4ToV3<V3.CMailServer>(mailServer_4);
+				CMailServer[] mailServer_V4 = this._adminClient.TWS_GetMailServersByDomain(guidDomain);
+				V3.CMailServer[] mailServer = this._dataConverter.FromV4ToV3<V3.CMailServer>(mailServer_V4);
 				return mailServer;
 			}
 			catch (Exception ex)
@@ -2766,9 +2764,9 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication();
-				CMailServer mailServer_4 = this._dataConverter.FromV3ToV4<CMailServer>(mailServer);
-				mailServer_4 = this._adminClient.TWS_SaveMailServer(mailServer_4);
-				mailServer = this._dataConverter.FromV4ToV3<V3.CMailServer>(mailServer_4);
+				CMailServer mailServer_V4 = this._dataConverter.FromV3ToV4<CMailServer>(mailServer);
+				mailServer_V4 = this._adminClient.TWS_SaveMailServer(mailServer_V4);
+				mailServer = this._dataConverter.FromV4ToV3<V3.CMailServer>(mailServer_V4);
 				return 0;
 			}
 			catch (Exception ex)
@@ -2819,8 +2817,8 @@ namespace TWS_V3WebSvc
 			try
 			{
 				checkAuthentication(guidDomain);
-				CDirectory[] dit_4 = this._adminClient.TWS_GetUserImportsByDomain(guidDomain);
-				V3.CImportUsersParameter[] DITParameter = this._dataConverter.FromV4ToV3<V3.CImportUsersParameter>(dit_4);
+				CDirectory[] directory_V4 = this._adminClient.TWS_GetUserImportsByDomain(guidDomain);
+				V3.CImportUsersParameter[] DITParameter = this._dataConverter.FromV4ToV3<V3.CImportUsersParameter>(directory_V4);
 				return DITParameter;
 			}
 			catch (Exception ex)
@@ -2837,8 +2835,8 @@ namespace TWS_V3WebSvc
 			{
 				checkAuthentication();
 				importUsersParameter.ImportUsersOptions = importUsersOptions;
-				CDirectory dit_4 = this._dataConverter.FromV3ToV4<CDirectory>(importUsersParameter);
-				dit_4 = this._adminClient.TWS_SaveDirectory(dit_4);
+				CDirectory directory_V4 = this._dataConverter.FromV3ToV4<CDirectory>(importUsersParameter);
+				directory_V4 = this._adminClient.TWS_SaveDirectory(directory_V4);
 				return 0;
 			}
 			catch (Exception ex)

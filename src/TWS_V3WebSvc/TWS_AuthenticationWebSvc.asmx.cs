@@ -24,8 +24,8 @@ namespace TWS_V3WebSvc
             {
                 var basicHttpBinding = new System.ServiceModel.BasicHttpBinding();
                 basicHttpBinding.MaxBufferSize = Int32.MaxValue;
-                basicHttpBinding.MaxReceivedMessageSize = 2147483647;
-                basicHttpBinding.MaxBufferPoolSize = 2147483647;
+                basicHttpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+                basicHttpBinding.MaxBufferPoolSize = Int32.MaxValue;
                 basicHttpBinding.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas();
                 basicHttpBinding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
                 basicHttpBinding.ReaderQuotas.MaxBytesPerRead = Int32.MaxValue;

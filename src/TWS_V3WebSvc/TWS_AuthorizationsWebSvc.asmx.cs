@@ -27,8 +27,8 @@ namespace TWS_V3WebSvc
 
             var basicHttpBinding = new System.ServiceModel.BasicHttpBinding();
             basicHttpBinding.MaxBufferSize = Int32.MaxValue;
-            basicHttpBinding.MaxReceivedMessageSize = 2147483647;
-            basicHttpBinding.MaxBufferPoolSize = 2147483647;
+            basicHttpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+            basicHttpBinding.MaxBufferPoolSize = Int32.MaxValue;
             basicHttpBinding.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas();
             basicHttpBinding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
             basicHttpBinding.ReaderQuotas.MaxBytesPerRead = Int32.MaxValue;
@@ -41,8 +41,7 @@ namespace TWS_V3WebSvc
             foreach (var op in _adminClient.Endpoint.Contract.Operations)
             {
                 var dataContractBehavior =
-                    op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>()
-                    as System.ServiceModel.Description.DataContractSerializerOperationBehavior;
+                    op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
                 if (dataContractBehavior != null)
                     dataContractBehavior.MaxItemsInObjectGraph = int.MaxValue;
                 else
@@ -121,8 +120,7 @@ namespace TWS_V3WebSvc
             try
             {
                 var authorizations = _dataConverter.FromAuthorizationsV3ToV4(new[] { guidSomeone }, guidSomeoneType, guidSomething, guidSomethingType);
-                var i = _adminClient.TWS_AddAuthorizations(authorizations);
-                return i;
+                return _adminClient.TWS_AddAuthorizations(authorizations);
             }
             catch (Exception e)
             {
@@ -137,8 +135,7 @@ namespace TWS_V3WebSvc
             try
             {
                 var authorizations = _dataConverter.FromAuthorizationsV3ToV4(guidsSomeones, guidSomeoneType, guidSomething, guidSomethingType);
-                var i = _adminClient.TWS_AddAuthorizations(authorizations);
-                return i;
+                return _adminClient.TWS_AddAuthorizations(authorizations);
             }
             catch (Exception e)
             {

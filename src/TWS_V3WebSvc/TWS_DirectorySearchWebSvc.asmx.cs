@@ -121,8 +121,7 @@ namespace TWS_V3WebSvc
             try
             {
                 var search_V4 = CContext.Controllers.Contacts.SearchPeopleForAdmin(guidDomain, search, null, onlyTwsUsers);
-                var result_V4 = convertSearchResultsFromV4ToV3(search_V4, onlyTwsUsers);
-                return result_V4;
+                return convertSearchResultsFromV4ToV3(search_V4, onlyTwsUsers);
             }
             catch (Exception e)
             {

@@ -34,8 +34,8 @@ namespace TWS_V3WebSvc
 		    {
                 var httpBinding = new BasicHttpBinding();
                 httpBinding.MaxBufferSize = int.MaxValue;
-                httpBinding.MaxReceivedMessageSize = 2147483647;
-                httpBinding.MaxBufferPoolSize = 2147483647;
+                httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+                httpBinding.MaxBufferPoolSize = Int32.MaxValue;
                 httpBinding.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas {
                     MaxArrayLength = int.MaxValue,
                     MaxBytesPerRead = int.MaxValue,
@@ -355,8 +355,8 @@ namespace TWS_V3WebSvc
 		{
 			try
 			{
-				var plan = (TWS_Constants.EDialingPlanRuleType) Enum.Parse( typeof(TWS_Constants.EDialingPlanRuleType), type );
-				var result = _adminClient.TWS_ExportDialingPlanRules(guidDomain, plan);
+				var ruleType = (TWS_Constants.EDialingPlanRuleType) Enum.Parse( typeof(TWS_Constants.EDialingPlanRuleType), type );
+				var result = _adminClient.TWS_ExportDialingPlanRules(guidDomain, ruleType);
 
 				return(result);
 			}

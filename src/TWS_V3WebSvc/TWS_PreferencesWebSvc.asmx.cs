@@ -22,8 +22,8 @@ namespace TWS_V3WebSvc
             {
                 var basicHttpBinding = new System.ServiceModel.BasicHttpBinding();
                 basicHttpBinding.MaxBufferSize = Int32.MaxValue;
-                basicHttpBinding.MaxReceivedMessageSize = 2147483647;
-                basicHttpBinding.MaxBufferPoolSize = 2147483647;
+                basicHttpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+                basicHttpBinding.MaxBufferPoolSize = Int32.MaxValue;
                 basicHttpBinding.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas();
                 basicHttpBinding.ReaderQuotas.MaxArrayLength = Int32.MaxValue;
                 basicHttpBinding.ReaderQuotas.MaxBytesPerRead = Int32.MaxValue;
@@ -36,8 +36,7 @@ namespace TWS_V3WebSvc
                 foreach (var op in _userClient.Endpoint.Contract.Operations)
                 {
                     var dataContractBehavior =
-                        op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>()
-                        as System.ServiceModel.Description.DataContractSerializerOperationBehavior;
+                        op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
                     if (dataContractBehavior != null)
                         dataContractBehavior.MaxItemsInObjectGraph = int.MaxValue;
                     else

@@ -86,9 +86,9 @@ namespace TWS_V3WebSvc
                     rule.IncludeContactsList = contactListInc;
                     rule.ExcludeContactsList = contactListExc;
                 }
-                CRule rule2 = _dataConverter.FromV3ToV4<CRule>(rule, false);
+                CRule ruleV4 = _dataConverter.FromV3ToV4<CRule>(rule, false);
                 CMiniData[] mini = _dataConverter.FromV3ToV4<CMiniData>(whosGuid);
-                CResult<CRule[]> result = _rulesClient.TWS_SaveAdminRule("TWS-RUL", ADMIN_TOKEN, rule2, mini);
+                CResult<CRule[]> result = _rulesClient.TWS_SaveAdminRule("TWS-RUL", ADMIN_TOKEN, ruleV4, mini);
                 return result.ErrorMessage;
             }
             catch (Exception e)

@@ -29,8 +29,8 @@ namespace TWS_V3WebSvc
 		    {
                 var httpBinding = new BasicHttpBinding();
                 httpBinding.MaxBufferSize = int.MaxValue;
-                httpBinding.MaxReceivedMessageSize = 2147483647;
-                httpBinding.MaxBufferPoolSize = 2147483647;
+                httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
+                httpBinding.MaxBufferPoolSize = Int32.MaxValue;
                 httpBinding.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas
                 {
                     MaxArrayLength = int.MaxValue,
@@ -40,8 +40,8 @@ namespace TWS_V3WebSvc
                     MaxStringContentLength = int.MaxValue,
                 };
 
-                var endpointAdmin = new EndpointAddress("http://localhost:8000/tws/tws_toolkitwebsvc/tws_toolkitwebsvc.svc");
-                _toolkitClient = new TWS_ToolkitWebSvc_V4.ToolkitWebSvcClient(httpBinding, endpointAdmin);
+                var endpointToolkit = new EndpointAddress("http://localhost:8000/tws/tws_toolkitwebsvc/tws_toolkitwebsvc.svc");
+                _toolkitClient = new TWS_ToolkitWebSvc_V4.ToolkitWebSvcClient(httpBinding, endpointToolkit);
 		    }
 		    catch (Exception excpt)
 		    {

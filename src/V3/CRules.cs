@@ -187,8 +187,7 @@ namespace V3
         /// <returns>Index of the rule, otherwise -1 if no found.</returns>
         private int GetIndex(string ruleGuid)
         {
-            int index = this.FindIndex(delegate(CRule r) { return r.Guid == ruleGuid; });
-            return index;
+            return this.FindIndex(delegate(CRule r) { return r.Guid == ruleGuid; });
         }
 
         /// <summary>
@@ -199,8 +198,7 @@ namespace V3
         /// <returns>Index of the rule, otherwise -1 if no found.</returns>
         private int GetIndex(ERuleType ruleType, int priority)
         {
-            int index = this.FindIndex(delegate(CRule r) { return r.RuleType == ruleType && r.Priority == priority; });
-            return index;
+            return this.FindIndex(delegate(CRule r) { return r.RuleType == ruleType && r.Priority == priority; });
         }
         #endregion
     }
