@@ -100,7 +100,7 @@ namespace TWS_V3WebSvc
                                 case EDirectoryPhoneType.office: phonekey = EContactInfoKey.work; break;
                                 case EDirectoryPhoneType.standard: phonekey = EContactInfoKey.standard; break;
                             }
-                            v4PhoneType = (from ci in personV4.Phones where String.IsNullOrWhiteSpace(ci.Value) == false && ci.Key.IndexOf(phonekey) >= 0 select ci.Key).FirstOrDefault();
+                            v4PhoneType = (from ci in personV4.Phones where ci != null && String.IsNullOrWhiteSpace(ci.Value) == false && ci.Key.IndexOf(phonekey) >= 0 select ci.Key).FirstOrDefault();
                             break; //sortie immediate de la boucle
                         }
                     }

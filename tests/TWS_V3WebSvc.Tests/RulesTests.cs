@@ -116,6 +116,12 @@ namespace TWS_V3WebSvc.Tests
             }).Filters.Single().Person;
             Assert.Equal(user.Guid, person(_fixture.Domain.Guid).Guid);
             Assert.Null(person(otherDomain.Guid));
+
+            var withEmptyEntry = AdminFixture.Database.Save(new CContact { DomainGuid = _fixture.Domain.Guid, Phones = new List<CContactInfo> { null, new CContactInfo { Type = EContactInfoType.EMAIL_PHONE, Key = "work", Value = "0123" } } }).Result;
+            Assert.Equal("work", new CDataConverter().FromV3ToV4<CRule>(new V3.CRule
+            {
+                IncludeContactsList = new[] { new V3.CRuleContacts { ContactType = ERuleContactType.PERSON, ContactGuid = withEmptyEntry.Guid, ContactPhoneType = EDirectoryPhoneType.office } }
+            }).Filters.Single().PersonPhoneType);
         }
     }
 }
