@@ -158,15 +158,15 @@ namespace V3
             if (obj is CAuthenticationToken)
             {
                 var token = obj as CAuthenticationToken;
-                return (token.Guid.ToLower() == Guid.ToLower() && token.UserGuid.ToLower() == UserGuid.ToLower() &&
-                        token.UserName.ToLower() == UserName.ToLower() && token.HostName.ToLower() == HostName.ToLower());
+                return (String.Equals(token.Guid, Guid, StringComparison.OrdinalIgnoreCase) && String.Equals(token.UserGuid, UserGuid, StringComparison.OrdinalIgnoreCase) &&
+                        String.Equals(token.UserName, UserName, StringComparison.OrdinalIgnoreCase) && String.Equals(token.HostName, HostName, StringComparison.OrdinalIgnoreCase));
             }
             return false;
         }
 
         public override int GetHashCode()
         {
-            return Guid.GetHashCode();
+            return Guid == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Guid);
         }
     }
 
