@@ -13,7 +13,9 @@ namespace TWS_V3WebSvc
         public const int LOGON32_LOGON_INTERACTIVE = 2;
         public const int LOGON32_PROVIDER_DEFAULT = 0;
 
+        [ThreadStatic]
         public static WindowsImpersonationContext impersonationContext;
+        [ThreadStatic]
         private static WindowsIdentity impersonationIdentity;
 
         [DllImport("advapi32.dll", CharSet = CharSet.Auto)]
@@ -127,6 +129,7 @@ namespace TWS_V3WebSvc
             catch (Exception ex)
             {
                 CLogger.Error(ex);
+                throw;
             }
         }
 
@@ -146,6 +149,7 @@ namespace TWS_V3WebSvc
             catch (Exception ex)
             {
                 CLogger.Error(ex);
+                throw;
             }
         }
     }

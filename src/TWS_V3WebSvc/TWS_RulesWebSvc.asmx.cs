@@ -50,6 +50,7 @@ namespace TWS_V3WebSvc
             catch (Exception e)
             {
                 CLogger.Error(e);
+                throw;
             }
         }
 
